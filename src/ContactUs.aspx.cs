@@ -1,0 +1,30 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using PrileTra.BLL;
+using PrileTra.Cache;
+namespace PrileTra.Web {
+    public class ContactUs : System.Web.UI.Page {
+        protected UserControls.Top Top1;
+        protected UserControls.Right Right1;
+        protected UserControls.Footer Footer1;
+        protected string title;
+        protected string description;
+        protected string keyWrods;
+        protected string bgImage;
+        protected string adScroll;
+        protected int catid;
+        protected void Page_Load(object sender, EventArgs e) {
+            catid = Utils.Extention.ObjectExtension.ToInt32(14);
+            if (!IsPostBack) {
+                Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                Top1.CatId = catid;
+                Top1.BgImage = bgImage;
+                Right1.Size = 2;
+                Right1.Height = 690;
+                adScroll = PrileTra.Cache.ScrollFocusPicture.Instance.GetList(catid);
+            }
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using PrileTra.Model;
+using PrileTra.BLL;
+using PrileTra.Cache;
+using System.Collections.Generic;
+using Utils.Extention;
+using PrileTra.Web.Lib;
+
+namespace PrileTra.Web.category
+{
+    public class TLeg : System.Web.UI.Page
+    {
+        protected PrileTra.Web.UserControls.Top Top1;
+        protected Repeater rpt43;
+        protected Repeater rptCase44;
+        protected PrileTra.Web.UserControls.Right Right1;
+        protected PrileTra.Web.UserControls.Footer Footer1;
+        protected string title;
+        protected string description;
+        protected string keyWrods;
+        protected string bgImage;
+        protected string adScroll;
+        protected int catid;
+
+        protected string href;
+        protected string desc;
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            catid = 9;
+            if (!IsPostBack)
+            {
+                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                Top1.CatId = catid;
+                Top1.BgImage = bgImage;
+                adScroll = PrileTra.Cache.ScrollFocusPicture.Instance.GetList(catid);
+
+                Right1.Size = 2;
+                Right1.divShowMessage.Visible = false;
+                Right1.Height = 555;
+
+                List<PrileTra.Model.News> list0 = PrileTra.BLL.News.Instance.GetList(" and ListCommend=1 and catid=43 ", 10, "ShowOrder", 0);
+                rpt43.DataSource = list0;
+                rpt43.DataBind();
+                if (list0.Count > 0)
+                {
+                    href = WebLinks.GetNewsLinks(list0[0].Id);
+                    desc = list0[0].Description.SubStringByBytes(150, false);
+                }
+                int recordCount = 0;
+                rptCase44.DataSource = PrileTra.BLL.CasePictrue.Instance.GetList(" and catid=44", 5, 1, out recordCount);
+                rptCase44.DataBind();
+            }
+        }
+        private void BindNews(Repeater rpt, int catid)
+        {
+            rpt.DataSource = PrileTra.BLL.News.Instance.GetList(" and ListCommend=1 and catid=" + catid + "", 10, "ShowOrder", 0);
+            rpt.DataBind();
+        }
+    }
+}

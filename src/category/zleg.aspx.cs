@@ -1,0 +1,82 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Utils.Common;
+using Utils.Extention;
+using PrileTra.Model;
+using PrileTra.Cache;
+using PrileTra.BLL;
+using PrileTra.Web.Lib;
+
+namespace PrileTra.Web.category
+{
+    /// <summary>
+    /// Landing page for category 6, with article blocks for categories 35 to 37 and a case picture
+    /// block for category 38.
+    /// </summary>
+    public class ZLeg : System.Web.UI.Page
+    {
+        protected string title;
+        protected string description;
+        protected string keyWrods;
+        protected string bgImage;
+        protected string adScroll;
+        protected int catid;
+        protected string href;
+        protected string desc;
+        protected PrileTra.Web.UserControls.Top Top1;
+        protected Repeater rpt35;
+        protected Repeater rpt36;
+        protected Repeater rpt37;
+        protected Repeater rptCase38;
+        protected PrileTra.Web.UserControls.Right Right1;
+        protected PrileTra.Web.UserControls.Footer Footer1;
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // The category id is fixed, so this page always renders category 6.
+            catid = 6;
+            if (!IsPostBack)
+            {
+                //标题,Meta描述,Meta关键字,背景图片
+                Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                //顶部设置
+                Top1.CatId = catid;
+                Top1.BgImage = bgImage;
+                adScroll = ScrollFocusPicture.Instance.GetList(catid);
+                // The list is kept in a local variable because its first item also feeds the
+                // featured link and summary.
+                var list= PrileTra.BLL.News.Instance.GetList(" and ListCommend=1 and catid=35 ", 10, "ShowOrder", 0);
+                rpt35.DataSource = list;
+                rpt35.DataBind();
+                // When the list is empty, href and desc stay null and the featured block gets
+                // nothing.
+                if (list.Count > 0)
+                {
+                    href = WebLinks.GetNewsLinks((object)list[0].Id);
+                    // The featured summary is cut to at most 150 bytes.
+                    desc = list[0].Description.SubStringByBytes(150, false);
+                }
+                BindNews(rpt36, 36);
+                BindNews(rpt37, 37);
+                int pageCount;
+                // First page of five case pictures from category 38. The page count is required by
+                // the call but not used.
+                rptCase38.DataSource = PrileTra.BLL.CasePictrue.Instance.GetList(" and catid=38", 5, 1, out pageCount);
+                rptCase38.DataBind();
+            }
+        }
+
+        /// <summary>
+        /// Binds up to ten list-recommended articles of one category, ordered by ShowOrder.
+        /// </summary>
+        private void BindNews(Repeater rpt, int catid)
+        {
+            rpt.DataSource = PrileTra.BLL.News.Instance.GetList(" and ListCommend=1 and catid=" + catid, 10, "ShowOrder", 0);
+            rpt.DataBind();
+        }
+    }
+}
