@@ -8,6 +8,8 @@ using System.Web.UI.HtmlControls;
 using PrileTra.BLL;
 using PrileTra.Model;
 using PrileTra.Cache;
+using Category = PrileTra.Cache.Category;
+using ScrollFocusPicture = PrileTra.Cache.ScrollFocusPicture;
 
 namespace PrileTra.Web
 {

@@ -9,6 +9,9 @@ using PrileTra.Web.Lib;
 using PrileTra.BLL;
 using PrileTra.Model;
 using PrileTra.Cache;
+using Category = PrileTra.Cache.Category;
+using ScrollFocusPicture = PrileTra.Cache.ScrollFocusPicture;
+using CaseShow = PrileTra.BLL.CaseShow;
 using Utils.Extention;
 using Utils.Common;
 namespace PrileTra.Web

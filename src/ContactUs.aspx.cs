@@ -4,6 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using PrileTra.BLL;
 using PrileTra.Cache;
+using Category = PrileTra.Cache.Category;
 namespace PrileTra.Web {
     public class ContactUs : System.Web.UI.Page {
         protected UserControls.Top Top1;

@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using PrileTra.BLL;
 using PrileTra.Cache;
+using Category = PrileTra.Cache.Category;
 
 namespace PrileTra.Web
 {

@@ -33,7 +33,7 @@ namespace PrileTra.Web
             catid = 1;
             if (!IsPostBack)
             {
-                PrileTra.Cache.Category.Instance.GetModel(catid, out title, out keyWrods, out description, out bgImage);
+                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
 
                 this.Top1.CatId = catid;
                 this.Top1.BgImage = bgImage;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Web.UI.WebControls;
 using PrileTra.BLL;
 using PrileTra.Cache;
+using Category = PrileTra.Cache.Category;
 
 
 namespace PrileTra.Web.category

@@ -4,6 +4,7 @@ using System.Web;
 using System.Web.UI.WebControls;
 using PrileTra.BLL;
 using PrileTra.Cache;
+using Category = PrileTra.Cache.Category;
 
 
 namespace PrileTra.Web.category

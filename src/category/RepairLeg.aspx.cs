@@ -28,7 +28,7 @@ namespace PrileTra.Web.category
             catid = 10;
             if (!IsPostBack)
             {
-                PrileTra.Cache.Category.Instance.GetModel(catid, out title, out keyWrods, out description, out bgImage);
+                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
 
                 this.Top1.CatId = catid;
                 this.Top1.BgImage = bgImage;

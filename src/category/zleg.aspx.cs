@@ -9,6 +9,8 @@ using Utils.Common;
 using Utils.Extention;
 using PrileTra.Model;
 using PrileTra.Cache;
+using Category = PrileTra.Cache.Category;
+using ScrollFocusPicture = PrileTra.Cache.ScrollFocusPicture;
 using PrileTra.BLL;
 using PrileTra.Web.Lib;
 

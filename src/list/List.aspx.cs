@@ -9,6 +9,7 @@ using PrileTra.Web.Lib;
 using PrileTra.BLL;
 using PrileTra.Model;
 using PrileTra.Cache;
+using Category = PrileTra.Cache.Category;
 using Utils.Common;
 using Utils.Extention;
 namespace PrileTra.Web.list

@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using PrileTra.Cache;
+using Category = PrileTra.Cache.Category;
 using PrileTra.BLL;
 using PrileTra.Model;
 using Utils.Extention;

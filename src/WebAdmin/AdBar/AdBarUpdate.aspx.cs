@@ -40,6 +40,8 @@ namespace PrileTra.Web.WebAdmin.AdBar
                         this.txtAdBarName.Text = model.AdBarName;
                         this.txtAdBarLink.Text = model.AdBarLink;
                         this.txtAdBarSrc.Text = model.AdBarSrc;
+                        this.txtAddUser.Text = model.AddUser;
+                        this.txtModifyTime.Text = model.ModifyTime.ToString();
                     }
                 }
             }

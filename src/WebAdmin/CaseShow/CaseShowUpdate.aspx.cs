@@ -1,93 +1,115 @@
 using System;
-using System.Web;
-using System.Web.Security;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using Utils.Common;
+using Utils.Extention;
 using PrileTra.Model;
 using PrileTra.BLL;
-using PrileTra.Web.Lib;
-using Utils.Extention;
+using System.Web;
 
 namespace PrileTra.Web.WebAdmin.CaseShow
 {
-    public partial class CaseShowUpdate : PrileTra.Web.Lib.PageBase
+    public class CaseShowUpdate : Lib.PageBase
     {
+        protected string CatName;
+        protected int CatId;
+        protected HtmlForm form1;
+        protected TextBox txtId;
+        protected TextBox txtName;
+        protected TextBox txtKeyWords;
+        protected TextBox txtDescription;
+        protected TextBox txtSrc;
+        protected HtmlInputFile File_Upload;
+        protected Button btnUp;
+        protected FredCK.FCKeditorV2.FCKeditor FCKContent;
+        protected TextBox txtModifyTime;
+        protected TextBox txtModifyUser;
+        protected TextBox txtShowOrder;
+        protected TextBox txtCatId;
+        protected Button btnOk;
+
         protected void Page_Load(object sender, EventArgs e)
         {
+            CatId = Request.QueryString["id"].ToInt32();
+            CatName = Request.QueryString["name"].ToTrim();
+
             if (!IsPostBack)
             {
-                if (!string.IsNullOrEmpty(Request.QueryString["id"]))
+
+                if (!string.IsNullOrEmpty(Request.QueryString["caseid"]))
                 {
-                    int id = int.Parse(Request.QueryString["id"]);
-                    PrileTra.Model.CaseShow model = PrileTra.BLL.CaseShow.Instance.GetModel(id);
+                    var caseId = int.Parse(Request.QueryString["caseid"]);
+
+                    PrileTra.Model.CaseShow model = BLL.CaseShow.Instance.GetModel(caseId);
                     if (model != null)
                     {
                         txtId.Text = model.Id.ToTrim();
-                        txtCatId.Text = model.CatId.ToTrim();
-                        txtTitle.Text = model.Title;
-                        txtPrice.Text = model.Price.ToTrim();
-                        txtCenter.Text = model.Center;
-                        txtToward.Text = model.Toward;
-                        txtImg.Text = model.Image;
-                        txtCaseOtherImage.Text = model.CaseOtherImage;
-                        txtSize.Text = model.Size;
-                        txtLayout.Text = model.Layout;
-                        txtArea.Text = model.Area;
-                        txtContenMsg.Text = model.ContenMsg;
-                        txtBigImage.Text = model.BigImage;
-                        txtAddTime.Text = model.AddTime.ToString("yyyy-MM-dd HH:mm:ss");
+                        txtName.Text = model.Name;
+                        FCKContent.Value = model.Content;
+                        txtSrc.Text = model.Src;
                         txtModifyTime.Text = model.ModifyTime.ToString("yyyy-MM-dd HH:mm:ss");
-                        //SEO优化
-                        txtDescript.Text = model.Descript;
-                        txtkeywords.Text = model.Keywords;
+                        txtModifyUser.Text = model.ModifyUser;
+                        txtShowOrder.Text = model.ShowOrder.ToTrim();
+                        txtCatId.Text = model.CatId.ToTrim();
+                        txtDescription.Text = model.Description;
+                        txtKeyWords.Text = model.KeyWords;
                     }
                 }
             }
         }
 
+        /// <summary>
+        /// 保存可以更新的案例信息
+        /// </summary>
         protected void btnOk_Click(object sender, EventArgs e)
         {
-            if (!txtId.Text.ToTrim().IsNumeric())
+            if (txtName.Text.ToTrim().IsNullOrEmpty())
             {
-                "ID格式不正确！".Alert();
+                "案例名称不能为空".Alert();
                 return;
             }
-
-            if (!txtCatId.Text.ToTrim().IsNumeric())
+            if (FCKContent.Value.ToTrim().IsNullOrEmpty())
             {
-                "栏目ID格式不正确！".Alert();
+                "案例内容不能为空".Alert();
                 return;
             }
-
-            if (txtTitle.Text.ToTrim().IsNullOrEmpty())
+            if (txtSrc.Text.ToTrim().IsNullOrEmpty())
             {
-                "标题不能为空！".Alert();
+                "案例图片不能为空".Alert();
+                return;
+            }
+            if (!txtShowOrder.Text.ToTrim().IsNumeric())
+            {
+                "显示顺序格式不正确！".Alert();
                 return;
             }
 
             PrileTra.Model.CaseShow model = new PrileTra.Model.CaseShow();
             model.Id = txtId.Text.ToTrim().ToInt32();
+            model.Name = txtName.Text.ToTrim();
+            model.Content = FCKContent.Value.ToTrim();
+            model.Src = txtSrc.Text.ToTrim();
+            model.ModifyTime = System.DateTime.Now;
+            model.ModifyUser = GetUserName();
+            model.ShowOrder = txtShowOrder.Text.ToTrim().ToInt32();
             model.CatId = txtCatId.Text.ToTrim().ToInt32();
-            model.Title = txtTitle.Text.ToTrim();
-            model.Price = txtPrice.Text.ToTrim().ToInt32();
-            model.Center = txtCenter.Text.ToTrim();
-            model.Toward = txtToward.Text.ToTrim();
-            model.Image = txtImg.Text.ToTrim();
-            model.CaseOtherImage = txtCaseOtherImage.Text.ToTrim();
-            model.Size = txtSize.Text.ToTrim();
-            model.Layout = txtLayout.Text.ToTrim();
-            model.Area = txtArea.Text.ToTrim();
-            model.ContenMsg = txtContenMsg.Text.ToTrim();
-            model.BigImage = txtBigImage.Text.ToTrim();
-            model.AddTime = txtAddTime.Text.ToTrim().ToDateTime();
-            model.ModifyTime = txtModifyTime.Text.ToTrim().ToDateTime();
-            //SEO优化
-            model.Descript = txtDescript.Text.ToTrim();
-            model.Keywords = txtkeywords.Text.ToTrim();
-            PrileTra.BLL.CaseShow.Instance.Update(model);
-            Response.Redirect("/WebAdmin/CaseShow/CaseShowList.aspx?id=" + model.CatId + "&name=" + PrileTra.Cache.Category.Instance.GetCatName(model.CatId) + "");
+            model.Description = txtDescription.Text.ToTrim();
+            model.KeyWords = txtKeyWords.Text.ToTrim();
+            
+
+            BLL.CaseShow.Instance.Update(model);
+
+            Response.Redirect(string.Format("CaseShowList.aspx?id={0}&name={1}",CatId,HttpUtility.UrlEncode(CatName)));
+        }
+
+        protected void btnUp_Click(object sender, EventArgs e)
+        {
+            var str = Lib.Upload.getPicPath(File_Upload, Lib.ConfigSingleton.Instance.UploadFileRoot);
+            if (str !="")
+            {
+                txtSrc.Text = str;
+                "上传成功！".Alert();
+            }
         }
     }
 }

@@ -85,7 +85,7 @@ namespace PrileTra.Web.WebAdmin.PowerGroup
 
         protected void btnOk_Click(object sender, EventArgs e)
         {
-            if (!txtId.Text.ToTrim().IsNumeric())
+            if (!txtId.Text.ToTrim().IsNullOrEmpty() && !txtId.Text.ToTrim().IsNumeric())
             {
                 "Id格式不正确！".Alert();
                 return;

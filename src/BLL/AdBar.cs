@@ -1,0 +1,6 @@
+namespace PrileTra.BLL
+{
+    public class AdBar : BaseBLL<AdBar, Model.AdBar>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace PrileTra.BLL
+{
+    public class CasePictrue : BaseBLL<CasePictrue, Model.CasePictrue>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace PrileTra.BLL
+{
+    public class FriendLink : BaseBLL<FriendLink, Model.FriendLink>
+    {
+    }
+}

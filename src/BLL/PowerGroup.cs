@@ -1,0 +1,6 @@
+namespace PrileTra.BLL
+{
+    public class PowerGroup : BaseBLL<PowerGroup, Model.PowerGroup>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace PrileTra.BLL
+{
+    public class ScrollFocusPicture : BaseBLL<ScrollFocusPicture, Model.ScrollFocusPicture>
+    {
+    }
+}

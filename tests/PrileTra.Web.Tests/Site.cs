@@ -1,0 +1,160 @@
+using System.Diagnostics;
+using System.Net;
+using System.Text;
+using AngleSharp.Dom;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
+using Xunit;
+
+namespace PrileTra.Web.Tests;
+
+/// <summary>Starts the site with run.sh on its own port for the whole test run, and stops it after.</summary>
+public sealed class SiteFixture : IDisposable
+{
+    public const int Port = 18080;
+    public static readonly string Root = FindRoot();
+    private readonly Process process;
+
+    public SiteFixture()
+    {
+        var start = new ProcessStartInfo("bash", Path.Combine(Root, "run.sh")) { RedirectStandardOutput = true, RedirectStandardError = true };
+        start.Environment["PORT"] = Port.ToString();
+        process = Process.Start(start);
+        process.OutputDataReceived += (s, e) => { };
+        process.ErrorDataReceived += (s, e) => { };
+        process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
+        using var http = new HttpClient { Timeout = TimeSpan.FromMinutes(2) };
+        for (var deadline = DateTime.Now.AddMinutes(5); ; Thread.Sleep(1000))
+        {
+            if (process.HasExited) throw new Exception("run.sh stopped with code " + process.ExitCode);
+            try
+            {
+                if (http.GetAsync($"http://127.0.0.1:{Port}/").Result.StatusCode == HttpStatusCode.OK) break;
+            }
+            catch (AggregateException) when (DateTime.Now < deadline) { }
+        }
+    }
+
+    public void Dispose()
+    {
+        Process.Start("kill", process.Id.ToString()).WaitForExit();
+        if (!process.WaitForExit(10000)) process.Kill(true);
+    }
+
+    private static string FindRoot()
+    {
+        var dir = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "run.sh"))) dir = Path.GetDirectoryName(dir);
+        return dir;
+    }
+}
+
+[CollectionDefinition("site")]
+public class SiteCollection : ICollectionFixture<SiteFixture> { }
+
+/// <summary>Test data goes straight into the site's SQLite database.</summary>
+public static class Db
+{
+    public static string Exec(string sql)
+    {
+        var start = new ProcessStartInfo("sqlite3", new[] { Path.Combine(SiteFixture.Root, "src/App_Data/PrileTra.db"), ".timeout 5000", sql }) { RedirectStandardOutput = true };
+        using var p = Process.Start(start);
+        var output = p.StandardOutput.ReadToEnd().Trim();
+        p.WaitForExit();
+        return output;
+    }
+
+    /// <summary>Inserts a news item and returns its id.</summary>
+    public static int AddNews(string title, int catId, int indexCommend = 0, int listCommend = 0, string description = "", int detailsCommend = 0) =>
+        int.Parse(Exec($"insert into News (Title, Content, KeyWords, Description, CatId, CreateTime, MidifyTime, ShowOrder, IndexCommend, ListCommend, DetailsCommend) " +
+            $"values ('{title}', '<p>{title}正文</p>', '', '{description}', {catId}, datetime('now','localtime'), datetime('now','localtime'), 0, {indexCommend}, {listCommend}, {detailsCommend}); select last_insert_rowid();"));
+
+    public static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
+}
+
+/// <summary>A visitor or a signed-in administrator, with cookies, the current page and its form.</summary>
+public class Browser
+{
+    /// <summary>The "Login" cookie as Login.aspx writes it for the seeded admin: SerializeHelpercs's Base64 XML of the manager.</summary>
+    public static readonly string AdminCookie = Convert.ToBase64String(Encoding.UTF8.GetBytes(
+        "<?xml version=\"1.0\" encoding=\"utf-16\"?><Manager><Id>1</Id><UserName>admin</UserName><GroupId>1</GroupId></Manager>"));
+
+    public readonly CookieContainer Cookies = new();
+    private readonly HttpClient http;
+    public IDocument Page { get; private set; }
+    public Uri Url { get; private set; }
+    public HttpStatusCode Status { get; private set; }
+    public string Html => Page.Source.Text;
+
+    public Browser(bool admin = false)
+    {
+        http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies }) { BaseAddress = new Uri($"http://127.0.0.1:{SiteFixture.Port}/") };
+        if (admin) Cookies.Add(new Cookie("Login", AdminCookie, "/", "127.0.0.1"));
+    }
+
+    public Task<IDocument> Open(string url) => Send(new HttpRequestMessage(HttpMethod.Get, url));
+
+    /// <summary>Posts the page's form as a browser does, with the given button, or a postback of eventTarget (a link or pager).</summary>
+    public Task<IDocument> Submit(Dictionary<string, string> fields = null, string button = null, string eventTarget = null, string eventArgument = "", HttpContent file = null, string fileField = null)
+    {
+        var form = (IHtmlFormElement)Page.QuerySelector("form[method=post]");
+        var values = new List<KeyValuePair<string, string>>();
+        foreach (var e in form.QuerySelectorAll("input[name], select[name], textarea[name]"))
+        {
+            var name = e.GetAttribute("name");
+            switch (e)
+            {
+                case IHtmlInputElement input when input.Type is "submit" or "image" or "button" or "file":
+                case IHtmlInputElement { Type: "checkbox" or "radio", IsChecked: false }:
+                    continue;
+                case IHtmlInputElement input:
+                    values.Add(new(name, input.Value)); break;
+                case IHtmlSelectElement select:
+                    foreach (var option in select.Options.Where(o => o.IsSelected || (!select.IsMultiple && select.SelectedIndex < 0 && o.Index == 0)))
+                        values.Add(new(name, option.Value));
+                    break;
+                case IHtmlTextAreaElement area:
+                    values.Add(new(name, area.Value)); break;
+            }
+        }
+        foreach (var change in fields ?? new())
+        {
+            values.RemoveAll(v => v.Key == change.Key);
+            if (change.Value != null) values.Add(new(change.Key, change.Value));
+        }
+        if (button != null) values.Add(new(button, Page.QuerySelector($"[name='{button}']")?.GetAttribute("value") ?? ""));
+        if (eventTarget != null)
+        {
+            values.RemoveAll(v => v.Key is "__EVENTTARGET" or "__EVENTARGUMENT");
+            values.Add(new("__EVENTTARGET", eventTarget));
+            values.Add(new("__EVENTARGUMENT", eventArgument));
+        }
+        HttpContent content = new FormUrlEncodedContent(values);
+        if (file != null)
+        {
+            var multipart = new MultipartFormDataContent();
+            foreach (var v in values) multipart.Add(new StringContent(v.Value), v.Key);
+            multipart.Add(file, fileField, "upload" + (file.Headers.ContentType?.MediaType == "image/png" ? ".png" : ".txt"));
+            content = multipart;
+        }
+        return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Url, form.GetAttribute("action") ?? "")) { Content = content });
+    }
+
+    /// <summary>The postback target of the link whose text is given, inside the element that contains marker.</summary>
+    public string PostBackTarget(string marker, string linkText)
+    {
+        var row = Page.All.Last(e => e.TextContent.Contains(marker) && e.QuerySelector("a") != null && e.LocalName is "tr" or "td" or "table" or "span" or "div" or "li" or "p");
+        var href = row.QuerySelectorAll("a").First(a => a.TextContent.Trim() == linkText).GetAttribute("href");
+        return System.Text.RegularExpressions.Regex.Match(href, @"__doPostBack\('([^']+)'").Groups[1].Value;
+    }
+
+    private async Task<IDocument> Send(HttpRequestMessage request)
+    {
+        var response = await http.SendAsync(request);
+        Status = response.StatusCode;
+        Url = response.RequestMessage.RequestUri;
+        Page = await new HtmlParser().ParseDocumentAsync(await response.Content.ReadAsStringAsync());
+        return Page;
+    }
+}
