@@ -1,8 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_default.aspx.cs" Inherits="PrileTra.Web._default" %>
-<%@ Register Src="~/UserControls/Top.ascx" TagName="Top" TagPrefix="uc" %>
-<%@ Register Src="~/UserControls/Right.ascx" TagName="Right" TagPrefix="uc" %>
-<%@ Register Src="~/UserControls/Footer.ascx" TagName="Footer" TagPrefix="uc" %>
-<%@ Import Namespace="PrileTra.Web.Lib" %>
 <!DOCTYPE html>
 <html>
 <head>

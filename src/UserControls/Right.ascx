@@ -1,5 +1,4 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Right.ascx.cs" Inherits="PrileTra.Web.UserControls.Right" %>
-<%@ Import Namespace="PrileTra.Web.Lib" %>
 <div class="right"<%= Height > 0 ? " style=\"min-height:" + Height + "px\"" : "" %>>
     <div id="divVideoName" runat="server" class="block">
         <h3>视频案例</h3>

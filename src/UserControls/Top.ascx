@@ -1,5 +1,4 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Top.ascx.cs" Inherits="PrileTra.Web.UserControls.Top" %>
-<%@ Import Namespace="PrileTra.Web.Lib" %>
 <div class="top">
     <ul class="nav">
         <li<%= CatId == 1 ? " class=\"current\"" : "" %>><a href="/">首页</a></li>

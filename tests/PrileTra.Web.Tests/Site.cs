@@ -66,9 +66,25 @@ public static class Db
     }
 
     /// <summary>Inserts a news item and returns its id.</summary>
-    public static int AddNews(string title, int catId, int indexCommend = 0, int listCommend = 0, string description = "", int detailsCommend = 0) =>
+    public static int AddNews(string title, int catId, int indexCommend = 0, int listCommend = 0, string description = "", int detailsCommend = 0, int showOrder = 0) =>
         int.Parse(Exec($"insert into News (Title, Content, KeyWords, Description, CatId, CreateTime, MidifyTime, ShowOrder, IndexCommend, ListCommend, DetailsCommend) " +
-            $"values ('{title}', '<p>{title}正文</p>', '', '{description}', {catId}, datetime('now','localtime'), datetime('now','localtime'), 0, {indexCommend}, {listCommend}, {detailsCommend}); select last_insert_rowid();"));
+            $"values ('{title.Replace("'", "''")}', '<p>{title.Replace("'", "''")}正文</p>', '', '{description}', {catId}, datetime('now','localtime'), datetime('now','localtime'), {showOrder}, {indexCommend}, {listCommend}, {detailsCommend}); select last_insert_rowid();"));
+
+    /// <summary>Inserts a news item that comes first in its category's ShowOrder lists, and returns its id.</summary>
+    public static int AddLeadNews(string title, int catId, string description = "")
+    {
+        Exec($"update News set ShowOrder=0 where CatId={catId} and ShowOrder<0");
+        return AddNews(title, catId, indexCommend: 1, listCommend: 1, description: description, detailsCommend: 1, showOrder: -1);
+    }
+
+    /// <summary>Inserts a case that comes first in its category's ShowOrder lists, and returns its id.</summary>
+    public static int AddCase(string name, int catId, string content = "") =>
+        int.Parse(Exec($"update CaseShow set ShowOrder=0 where CatId={catId} and ShowOrder<0; " +
+            $"insert into CaseShow (Name, Content, Src, Description, KeyWords, ShowOrder, CatId, ModifyTime, ModifyUser) " +
+            $"values ('{name}', '{content}', '/images/banner.jpg', '{name}描述', '', -1, {catId}, datetime('now','localtime'), 'admin'); select last_insert_rowid();"));
+
+    /// <summary>A category id that no other test uses, for lists whose length a test must know.</summary>
+    public static int NewCatId() => Random.Shared.Next(100000, int.MaxValue);
 
     public static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
 }

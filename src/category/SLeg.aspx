@@ -1,0 +1,40 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="sleg.aspx.cs" Inherits="PrileTra.Web.category.SLeg" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta charset="utf-8" />
+    <title><%= title %></title>
+    <meta name="keywords" content="<%= keyWrods %>" />
+    <meta name="description" content="<%= description %>" />
+    <link rel="stylesheet" href="/css/style.css" />
+</head>
+<body>
+    <uc:Top ID="Top1" runat="server" />
+    <div class="focus"><%= adScroll %></div>
+    <div class="main">
+        <div class="block"><h3><a href="<%= WebLinks.GetListLinks(23) %>">瘦小腿介绍</a></h3>
+            <p><%= desc %> <a href="<%= href %>">[详细]</a></p>
+            <ul><asp:Repeater ID="rpt23" runat="server"><ItemTemplate>
+                <li><a href="<%# WebLinks.GetNewsLinks(Eval("Id")) %>"><%# Eval("Title") %></a></li>
+            </ItemTemplate></asp:Repeater></ul></div>
+        <div class="block"><h3><a href="<%= WebLinks.GetListLinks(24) %>">瘦小腿方法</a></h3>
+            <ul><asp:Repeater ID="rpt24" runat="server"><ItemTemplate>
+                <li><a href="<%# WebLinks.GetNewsLinks(Eval("Id")) %>"><%# Eval("Title") %></a></li>
+            </ItemTemplate></asp:Repeater></ul></div>
+        <div class="block"><h3><a href="<%= WebLinks.GetListLinks(25) %>">瘦小腿须知</a></h3>
+            <ul><asp:Repeater ID="rpt25" runat="server"><ItemTemplate>
+                <li><a href="<%# WebLinks.GetNewsLinks(Eval("Id")) %>"><%# Eval("Title") %></a></li>
+            </ItemTemplate></asp:Repeater></ul></div>
+        <div class="block"><h3><a href="<%= WebLinks.GetListLinks(26) %>">瘦小腿问答</a></h3>
+            <ul><asp:Repeater ID="rpt26" runat="server"><ItemTemplate>
+                <li><a href="<%# WebLinks.GetNewsLinks(Eval("Id")) %>"><%# Eval("Title") %></a></li>
+            </ItemTemplate></asp:Repeater></ul></div>
+        <div class="block"><h3><a href="<%= WebLinks.GetCasePictrue(27) %>">瘦小腿案例</a></h3>
+            <asp:Repeater ID="rptCase27" runat="server"><ItemTemplate>
+                <a href="<%# WebLinks.GetCasePictrue(Eval("CatId")) %>"><img src="<%# Eval("Src") %>" alt="" width="150" /> <%# Eval("Tilte") %></a>
+            </ItemTemplate></asp:Repeater></div>
+    </div>
+    <uc:Right ID="Right1" runat="server" />
+    <uc:Footer ID="Footer1" runat="server" />
+</body>
+</html>
