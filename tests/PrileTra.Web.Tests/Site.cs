@@ -86,15 +86,21 @@ public static class Db
     /// <summary>A category id that no other test uses, for lists whose length a test must know.</summary>
     public static int NewCatId() => Random.Shared.Next(100000, int.MaxValue);
 
+    public static string Md5(string text) => Convert.ToHexStringLower(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(text)));
+
+    /// <summary>Inserts a manager with the given password and returns its id.</summary>
+    public static int AddManager(string userName, string password, int groupId = 1) =>
+        int.Parse(Exec($"insert into Manager (UserName, PassWord, RealName, Email, CreateDate, GroupId) values ('{userName}', '{Md5(password)}', '', '', datetime('now'), {groupId}); select last_insert_rowid();"));
+
     public static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
 }
 
 /// <summary>A visitor or a signed-in administrator, with cookies, the current page and its form.</summary>
 public class Browser
 {
-    /// <summary>The "Login" cookie as Login.aspx writes it for the seeded admin: SerializeHelpercs's Base64 XML of the manager.</summary>
-    public static readonly string AdminCookie = Convert.ToBase64String(Encoding.UTF8.GetBytes(
-        "<?xml version=\"1.0\" encoding=\"utf-16\"?><Manager><Id>1</Id><UserName>admin</UserName><GroupId>1</GroupId></Manager>"));
+    /// <summary>The "Login" cookie as Login.aspx writes it for a manager: SerializeHelpercs's Base64 XML of the model.</summary>
+    public static string LoginCookie(string userName, int groupId) => Convert.ToBase64String(Encoding.UTF8.GetBytes(
+        $"<?xml version=\"1.0\" encoding=\"utf-16\"?><Manager><UserName>{userName}</UserName><GroupId>{groupId}</GroupId></Manager>"));
 
     public readonly CookieContainer Cookies = new();
     private readonly HttpClient http;
@@ -103,11 +109,17 @@ public class Browser
     public HttpStatusCode Status { get; private set; }
     public string Html => Page.Source.Text;
 
-    public Browser(bool admin = false)
+    /// <summary>The text of the alert the page's script raises, or null.</summary>
+    public string Alert => System.Text.RegularExpressions.Regex.Match(Html, @"alert\('(.*?)'\)").Groups[1] is { Success: true } g ? g.Value : null;
+
+    /// <summary>A visitor, or the manager userName signed in (the seeded admin by default).</summary>
+    public Browser(string userName = null, int groupId = 1)
     {
         http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies }) { BaseAddress = new Uri($"http://127.0.0.1:{SiteFixture.Port}/") };
-        if (admin) Cookies.Add(new Cookie("Login", AdminCookie, "/", "127.0.0.1"));
+        if (userName != null) Cookies.Add(new Cookie("Login", LoginCookie(userName, groupId), "/", "127.0.0.1"));
     }
+
+    public static Browser Admin() => new("admin");
 
     public Task<IDocument> Open(string url) => Send(new HttpRequestMessage(HttpMethod.Get, url));
 

@@ -1,0 +1,184 @@
+using AngleSharp.Dom;
+using Xunit;
+
+namespace PrileTra.Web.Tests;
+
+/// <summary>Sign-in, the guard, the frame, own password, managers and power groups.</summary>
+[Collection("site")]
+public class AccountTests
+{
+    [Fact]
+    public async Task LoginChecksAnswerEachWithItsAlert()
+    {
+        var browser = new Browser();
+        await browser.Open("/WebAdmin/Login.aspx");
+        Assert.Equal("CheckCode.aspx", browser.Page.QuerySelector("#imgCcode").GetAttribute("src"));
+        var cases = new (string user, string password, string code, string alert)[]
+        {
+            ("", "888888", "AB12", "用户名不能为空！"),
+            ("admin", "", "AB12", "密码不能为空！"),
+            ("admin", "888888", "", "验证码不能为空！"),
+            ("admin", "888888", "AB12", "验证码已超时，请重新输入！"),
+        };
+        foreach (var (user, password, code, alert) in cases)
+        {
+            await browser.Submit(new() { ["txtUserName"] = user, ["txtPwd"] = password, ["txtVcode"] = code }, "btnLogin");
+            Assert.Equal(alert, browser.Alert);
+        }
+
+        await browser.Open("/WebAdmin/CheckCode.aspx");
+        await browser.Open("/WebAdmin/Login.aspx");
+        await browser.Submit(new() { ["txtUserName"] = "admin", ["txtPwd"] = "888888", ["txtVcode"] = "####" }, "btnLogin");
+        Assert.Equal("验证码输入错误！", browser.Alert);
+    }
+
+    [Fact]
+    public async Task CaptchaIsGifImage()
+    {
+        using var http = new HttpClient();
+        var response = await http.GetAsync($"http://127.0.0.1:{SiteFixture.Port}/WebAdmin/CheckCode.aspx");
+        Assert.Equal("image/gif", response.Content.Headers.ContentType.MediaType.ToLower());
+        Assert.Equal("GIF", System.Text.Encoding.ASCII.GetString((await response.Content.ReadAsByteArrayAsync())[..3]));
+    }
+
+    [Fact]
+    public async Task GuardSendsVisitorWithoutCookieToLogin()
+    {
+        var browser = new Browser();
+        await browser.Open("/WebAdmin/Manager/ManagerList.aspx");
+        Assert.Equal("/WebAdmin/Login.aspx", browser.Url.AbsolutePath);
+    }
+
+    [Fact]
+    public async Task FrameShowsUserMenuAndQuits()
+    {
+        var browser = Browser.Admin();
+        var main = await browser.Open("/WebAdmin/Main.aspx");
+        Assert.Equal(new[] { "top.aspx", "Left.aspx", "Right.aspx" }, main.QuerySelectorAll("frame").Select(f => f.GetAttribute("src")));
+
+        var left = await browser.Open("/WebAdmin/Left.aspx");
+        Assert.NotNull(left.QuerySelector("a[href='News/NewsList.aspx?id=18&name=O%e5%9e%8b%e8%85%bf%e4%bb%8b%e7%bb%8d']"));
+        Assert.NotNull(left.QuerySelector("a[href^='CaseShow/CaseShowList.aspx?id=48&']"));
+        Assert.NotNull(left.QuerySelector("a[href^='CasePictrue/CasePictrueList.aspx?id=21&']"));
+        Assert.NotNull(left.QuerySelector("a[href^='ScrollFocusPicture/ScrollFocusPictureList.aspx?id=3&']"));
+        Assert.NotNull(left.QuerySelector("a[href='Manager/ManagerList.aspx']"));
+        Assert.NotNull(left.QuerySelector("a[href='Admin/AdminPass.aspx']"));
+
+        var top = await browser.Open("/WebAdmin/top.aspx");
+        Assert.Contains("admin", top.Body.TextContent);
+        await browser.Submit(new() { ["btnQuit.x"] = "5", ["btnQuit.y"] = "5" });
+        Assert.Equal("/WebAdmin/Login.aspx", browser.Url.AbsolutePath);
+        await browser.Open("/WebAdmin/Left.aspx");
+        Assert.Equal("/WebAdmin/Login.aspx", browser.Url.AbsolutePath);
+    }
+
+    [Fact]
+    public async Task MenuOfManagerOutsideSuperGroupHasOwnPasswordOnly()
+    {
+        var left = await new Browser("editor", 2).Open("/WebAdmin/Left.aspx");
+        Assert.Null(left.QuerySelector("a[href='Manager/ManagerList.aspx']"));
+        Assert.NotNull(left.QuerySelector("a[href='Admin/AdminPass.aspx']"));
+    }
+
+    [Fact]
+    public async Task OwnPasswordChecksThenSavesNewPassword()
+    {
+        var user = Db.Unique("pw");
+        Db.AddManager(user, "old123");
+        var browser = new Browser(user);
+        await browser.Open("/WebAdmin/Admin/AdminPass.aspx");
+        var cases = new (string old, string pass, string again, string alert)[]
+        {
+            ("", "new456", "new456", "原密码不能为空！"),
+            ("old123", "", "new456", "新密码不能为空！"),
+            ("old123", "new456", "", "确认新密码不能为空！"),
+            ("old123", "new456", "new789", "两次输入的新密码不一致！"),
+            ("wrong", "new456", "new456", "原密码输入错误！"),
+            ("old123", "new456", "new456", "密码修改成功！"),
+        };
+        foreach (var (old, pass, again, alert) in cases)
+        {
+            await browser.Submit(new() { ["txtOldPass"] = old, ["txtNewPass"] = pass, ["txtNewPass1"] = again }, "btnSubmit");
+            Assert.Equal(alert, browser.Alert);
+        }
+        Assert.Equal(Db.Md5("new456"), Db.Exec($"select PassWord from Manager where UserName='{user}'"));
+    }
+
+    [Fact]
+    public async Task ManagerAddChecksNameAndPassword()
+    {
+        var browser = Browser.Admin();
+        await browser.Open("/WebAdmin/Manager/ManagerAdd.aspx");
+        foreach (var (user, password, alert) in new[] { ("", "123", "用户名不能为空"), ("x", "", "密码不能为空"), ("admin", "123", "用户名民经存在！") })
+        {
+            await browser.Submit(new() { ["txtUserName"] = user, ["txtPassWord"] = password }, "btnOk");
+            Assert.Equal(alert, browser.Alert);
+        }
+    }
+
+    [Fact]
+    public async Task ManagersAreAddedListedResetUpdatedAndDeleted()
+    {
+        var user = Db.Unique("m");
+        var browser = Browser.Admin();
+        await browser.Open("/WebAdmin/Manager/ManagerAdd.aspx");
+        await browser.Submit(new() { ["txtUserName"] = user, ["txtPassWord"] = "abc123", ["txtRealName"] = "张三", ["ddlGroup"] = "1" }, "btnOk");
+        Assert.Equal("/WebAdmin/Manager/ManagerList.aspx", browser.Url.AbsolutePath);
+        var id = Db.Exec($"select Id from Manager where UserName='{user}'");
+        Assert.Equal(Db.Md5("abc123"), Db.Exec($"select PassWord from Manager where Id={id}"));
+        var row = browser.Page.QuerySelectorAll("#gvData tr").First(r => r.TextContent.Contains(user));
+        Assert.Contains("超级管理员", row.TextContent);
+
+        await browser.Submit(eventTarget: browser.PostBackTarget(user, "重置密码"));
+        Assert.Equal("密码已被重置为：888888 ", browser.Alert);
+        Assert.Equal(Db.Md5("888888"), Db.Exec($"select PassWord from Manager where Id={id}"));
+
+        await browser.Open($"/WebAdmin/Manager/ManagerUpdate.aspx?id={id}");
+        Assert.Equal(user, browser.Page.QuerySelector("#txtUserName").GetAttribute("value"));
+        await browser.Submit(new() { ["txtRealName"] = "李四" }, "btnOk");
+        Assert.Equal("李四", Db.Exec($"select RealName from Manager where Id={id}"));
+
+        await browser.Submit(eventTarget: browser.PostBackTarget(user, "删除"));
+        Assert.DoesNotContain(user, browser.Html);
+        Assert.Equal("", Db.Exec($"select Id from Manager where Id={id}"));
+    }
+
+    [Fact]
+    public async Task PowerGroupsAreAddedAndModifiedInlineWithChecks()
+    {
+        var name = Db.Unique("组");
+        var browser = Browser.Admin();
+        await browser.Open("/WebAdmin/PowerGroup/PowerGroupList.aspx");
+        Assert.Null(browser.Page.QuerySelector("#txtPowerName"));
+        await browser.Submit(eventTarget: "btnAdd");
+        Assert.NotNull(browser.Page.QuerySelector("#txtPowerName"));
+        foreach (var (power, remark, date, alert) in new[] { ("", "r", "2026-01-01", "PowerName不能为空！"), (name, "", "2026-01-01", "Remark不能为空！"), (name, "r", "x", "CreateDate格式不正确！") })
+        {
+            await browser.Submit(new() { ["txtPowerName"] = power, ["txtRemark"] = remark, ["txtCreateDate"] = date }, "btnOk");
+            Assert.Equal(alert, browser.Alert);
+        }
+        await browser.Submit(new() { ["txtPowerName"] = name, ["txtRemark"] = "编辑", ["txtCreateDate"] = "2026-01-01" }, "btnOk");
+        Assert.Null(browser.Page.QuerySelector("#txtPowerName"));
+        Assert.Contains(browser.Page.QuerySelectorAll("#gvData td"), td => td.TextContent == name);
+
+        await browser.Submit(eventTarget: browser.PostBackTarget(name, "修改"));
+        Assert.Equal(name, browser.Page.QuerySelector("#txtPowerName").GetAttribute("value"));
+        await browser.Submit(new() { ["txtPowerName"] = name + "改" }, "btnOk");
+        Assert.Contains(browser.Page.QuerySelectorAll("#gvData td"), td => td.TextContent == name + "改");
+    }
+
+    [Fact]
+    public async Task PagerLinksPostBackToTheirPage()
+    {
+        for (var i = 0; i < 11; i++) Db.Exec($"insert into PowerGroup (PowerName, Remark, CreateDate) values ('{Db.Unique("页")}', '', datetime('now'))");
+        var newest = Db.Exec("select PowerName from PowerGroup order by Id desc limit 1");
+        var browser = Browser.Admin();
+        await browser.Open("/WebAdmin/PowerGroup/PowerGroupList.aspx");
+        Assert.Contains(newest, browser.Html);
+
+        await browser.Submit(eventTarget: "aspNetPager", eventArgument: "2");
+
+        Assert.DoesNotContain(newest, browser.Html);
+        Assert.Contains(browser.Page.QuerySelectorAll(".pager span"), s => s.TextContent == "2");
+    }
+}
