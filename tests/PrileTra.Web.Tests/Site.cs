@@ -124,7 +124,10 @@ public class Browser
     public Task<IDocument> Open(string url) => Send(new HttpRequestMessage(HttpMethod.Get, url));
 
     /// <summary>Posts the page's form as a browser does, with the given button, or a postback of eventTarget (a link or pager).</summary>
-    public Task<IDocument> Submit(Dictionary<string, string> fields = null, string button = null, string eventTarget = null, string eventArgument = "", HttpContent file = null, string fileField = null)
+    public System.Net.Http.Headers.HttpRequestHeaders Headers => http.DefaultRequestHeaders;
+
+    /// <summary>Posts the page's form as a browser does, with the given button, or a postback of eventTarget (a link or pager), and a file for the file box.</summary>
+    public Task<IDocument> Submit(Dictionary<string, string> fields = null, string button = null, string eventTarget = null, string eventArgument = "", (string name, byte[] data, string type)? file = null)
     {
         var form = (IHtmlFormElement)Page.QuerySelector("form[method=post]");
         var values = new List<KeyValuePair<string, string>>();
@@ -159,11 +162,13 @@ public class Browser
             values.Add(new("__EVENTARGUMENT", eventArgument));
         }
         HttpContent content = new FormUrlEncodedContent(values);
-        if (file != null)
+        if (file is { } upload)
         {
             var multipart = new MultipartFormDataContent();
             foreach (var v in values) multipart.Add(new StringContent(v.Value), v.Key);
-            multipart.Add(file, fileField, "upload" + (file.Headers.ContentType?.MediaType == "image/png" ? ".png" : ".txt"));
+            var part = new ByteArrayContent(upload.data);
+            part.Headers.ContentType = new(upload.type);
+            multipart.Add(part, "File_Upload", upload.name);
             content = multipart;
         }
         return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Url, form.GetAttribute("action") ?? "")) { Content = content });
