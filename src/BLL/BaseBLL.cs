@@ -20,7 +20,15 @@ namespace PrileTra.BLL
 
         public TModel GetModel(int id)
         {
-            return SqliteHelper.Query<TModel>("select * from " + Table + " where Id=@p0", id).FirstOrDefault();
+            return GetModelBy("Id", id);
+        }
+
+        /// <summary>
+        /// 按某列的值取第一条
+        /// </summary>
+        protected TModel GetModelBy(string column, object value)
+        {
+            return SqliteHelper.Query<TModel>("select * from " + Table + " where " + column + "=@p0", value).FirstOrDefault();
         }
 
         public int Add(TModel model)

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
-using PrileTra.DAL;
 
 namespace PrileTra.BLL
 {
@@ -8,7 +6,7 @@ namespace PrileTra.BLL
     {
         public Model.CaseShow GetModel(string name)
         {
-            return SqliteHelper.Query<Model.CaseShow>("select * from CaseShow where Name=@p0", name).FirstOrDefault();
+            return GetModelBy("Name", name);
         }
 
         /// <summary>

@@ -129,7 +129,7 @@ public class AccountTests
         var row = browser.Page.QuerySelectorAll("#gvData tr").First(r => r.TextContent.Contains(user));
         Assert.Contains("超级管理员", row.TextContent);
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(user, "重置密码"));
+        await browser.Click(user, "重置密码");
         Assert.Equal("密码已被重置为：888888 ", browser.Alert);
         Assert.Equal(Db.Md5("888888"), Db.Exec($"select PassWord from Manager where Id={id}"));
 
@@ -138,7 +138,7 @@ public class AccountTests
         await browser.Submit(new() { ["txtRealName"] = "李四" }, "btnOk");
         Assert.Equal("李四", Db.Exec($"select RealName from Manager where Id={id}"));
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(user, "删除"));
+        await browser.Click(user, "删除");
         Assert.DoesNotContain(user, browser.Html);
         Assert.Equal("", Db.Exec($"select Id from Manager where Id={id}"));
     }
@@ -161,7 +161,7 @@ public class AccountTests
         Assert.Null(browser.Page.QuerySelector("#txtPowerName"));
         Assert.Contains(browser.Page.QuerySelectorAll("#gvData td"), td => td.TextContent == name);
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(name, "修改"));
+        await browser.Click(name, "修改");
         Assert.Equal(name, browser.Page.QuerySelector("#txtPowerName").GetAttribute("value"));
         await browser.Submit(new() { ["txtPowerName"] = name + "改" }, "btnOk");
         Assert.Contains(browser.Page.QuerySelectorAll("#gvData td"), td => td.TextContent == name + "改");

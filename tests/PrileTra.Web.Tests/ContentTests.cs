@@ -58,11 +58,10 @@ public class ContentTests
         Assert.Contains(rows, r => r.Children[0].TextContent == "21");
         Assert.All(rows, r => Assert.Equal(new[] { "O型腿", "案列单独页" }, new[] { r.Children[2].TextContent, r.Children[3].TextContent }));
 
-        var row = rows.First(r => r.Children[0].TextContent == id);
-        await browser.Submit(new() { [row.QuerySelector("input").GetAttribute("name")] = "77" }, "btnOrder");
+        await browser.Submit(new() { [browser.OrderBox(id)] = "77" }, "btnOrder");
         Assert.Equal("77", Db.Exec($"select ShowOrder from Category where Id={id}"));
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(name, "删除"));
+        await browser.Click(name, "删除");
         Assert.Equal("", Db.Exec($"select Id from Category where Id={id}"));
     }
 
@@ -82,12 +81,12 @@ public class ContentTests
         await browser.Submit(new() { ["txtCatId"] = catId, ["txtContent"] = "<p>页面</p>", ["txtModifyTime"] = "2026-01-01", ["txtModifyUser"] = "admin" }, "btnOk");
         Assert.Equal("<p>页面</p>", Db.Exec($"select Content from CategoryPage where CatId={catId}"));
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(catId, "修改"));
+        await browser.Click(catId, "修改");
         Assert.Equal(catId, browser.Page.QuerySelector("#txtCatId").GetAttribute("value"));
         await browser.Submit(new() { ["txtContent"] = "<p>改过</p>" }, "btnOk");
         Assert.Equal("<p>改过</p>", Db.Exec($"select Content from CategoryPage where CatId={catId}"));
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(catId, "删除"));
+        await browser.Click(catId, "删除");
         Assert.Equal("", Db.Exec($"select Id from CategoryPage where CatId={catId}"));
     }
 
@@ -111,8 +110,7 @@ public class ContentTests
             Assert.Equal(new[] { shown.ToString() }, browser.Page.QuerySelectorAll("#gvData tr").Skip(1).Select(r => r.Children[0].TextContent));
         }
 
-        var row = browser.Page.QuerySelectorAll("#gvData tr").Skip(1).First();
-        await browser.Submit(new() { [row.QuerySelector("input").GetAttribute("name")] = "9" }, "btnOrder");
+        await browser.Submit(new() { [browser.OrderBox(id)] = "9" }, "btnOrder");
         Assert.Equal("9", Db.Exec($"select ShowOrder from News where Id={id}"));
 
         using var http = new HttpClient();
@@ -122,7 +120,7 @@ public class ContentTests
         var flags = browser.Page.QuerySelectorAll("#gvData tr").First(r => r.TextContent.Contains(title)).QuerySelectorAll("a[href='javascript:void(0)']").Select(a => a.TextContent);
         Assert.Equal(new[] { "否", "否", "是" }, flags);
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(title, "删除"));
+        await browser.Click(title, "删除");
         Assert.Equal("", Db.Exec($"select Id from News where Id={id}"));
     }
 

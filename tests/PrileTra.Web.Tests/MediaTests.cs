@@ -9,15 +9,6 @@ public class MediaTests
     /// <summary>A 1x1 PNG.</summary>
     private static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
 
-    private static async Task CheckEach(Browser browser, string button, params (Dictionary<string, string> fields, string alert)[] cases)
-    {
-        foreach (var (fields, alert) in cases)
-        {
-            await browser.Submit(fields, button);
-            Assert.Equal(alert, browser.Alert);
-        }
-    }
-
     [Fact]
     public async Task CaseShowAddChecksItsForm()
     {
@@ -25,7 +16,7 @@ public class MediaTests
         Db.AddCase(existing, Db.NewCatId());
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/CaseShow/CaseShowAdd.aspx?id=48&name=x");
-        await CheckEach(browser, "btnOk",
+        await browser.CheckAlerts("btnOk",
             (new() { ["txtName"] = "", ["FCKContent"] = "c", ["txtSrc"] = "/a.png", ["txtShowOrder"] = "1" }, "案例名称不能为空"),
             (new() { ["txtName"] = "n", ["FCKContent"] = "", ["txtSrc"] = "/a.png", ["txtShowOrder"] = "1" }, "案例内容不能为空"),
             (new() { ["txtName"] = "n", ["FCKContent"] = "c", ["txtSrc"] = "", ["txtShowOrder"] = "1" }, "案例图片不能为空"),
@@ -47,8 +38,7 @@ public class MediaTests
         Assert.NotNull((await new Browser().Open($"/list/case{catId}.html")).QuerySelector($"a[href='/news/case{id}.html']"));
         Assert.Equal(name, (await new Browser().Open($"/news/case{id}.html")).QuerySelector("h1").TextContent);
 
-        var row = browser.Page.QuerySelectorAll("#gvData tr").Single(r => r.Children[0].TextContent == id);
-        await browser.Submit(new() { [row.QuerySelector("input").GetAttribute("name")] = "8" }, "btnOrder");
+        await browser.Submit(new() { [browser.OrderBox(id)] = "8" }, "btnOrder");
         Assert.Equal("8", Db.Exec($"select ShowOrder from CaseShow where Id={id}"));
 
         await browser.Open($"/WebAdmin/CaseShow/CaseShowUpdate.aspx?id={catId}&name=x&caseid={id}");
@@ -56,7 +46,7 @@ public class MediaTests
         await browser.Submit(new() { ["txtName"] = name + "改" }, "btnOk");
         Assert.Equal(name + "改", Db.Exec($"select Name from CaseShow where Id={id}"));
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(name + "改", "删除"));
+        await browser.Click(name + "改", "删除");
         Assert.Equal("", Db.Exec($"select Id from CaseShow where Id={id}"));
     }
 
@@ -68,7 +58,7 @@ public class MediaTests
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/CasePictrue/CasePictrueList.aspx?id=46&name=x");
         await browser.Submit(eventTarget: "btnAdd");
-        await CheckEach(browser, "btnOk",
+        await browser.CheckAlerts("btnOk",
             (new() { ["txtTilte"] = "", ["txtSrc"] = "/a.png", ["txtShowOrder"] = "1" }, "案例标题不能为空！"),
             (new() { ["txtTilte"] = "t", ["txtSrc"] = "", ["txtShowOrder"] = "1" }, "案例图片不能为空！"),
             (new() { ["txtTilte"] = "t", ["txtSrc"] = "/a.png", ["txtShowOrder"] = "x" }, "显示顺序格式不正确！"));
@@ -76,7 +66,7 @@ public class MediaTests
         Assert.Contains(title, browser.Page.QuerySelector("#dlList").TextContent);
         Assert.Contains(title, (await new Browser().Open("/category/RepairLeg.aspx")).QuerySelector(".main").TextContent);
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(title, "修改"));
+        await browser.Click(title, "修改");
         Assert.Equal(title, browser.Page.QuerySelector("#txtTilte").GetAttribute("value"));
         await browser.Submit(new() { ["txtTilte"] = title + "改" }, "btnOk");
         Assert.Contains(title + "改", browser.Page.QuerySelector("#dlList").TextContent);
@@ -89,7 +79,7 @@ public class MediaTests
             Assert.Contains(content + button, (await new Browser().Open("/news/pictrue46.html")).QuerySelector(".content").TextContent);
         }
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(title + "改", "删除"));
+        await browser.Click(title + "改", "删除");
         Assert.DoesNotContain(title, browser.Page.QuerySelector("#dlList").TextContent);
     }
 
@@ -100,7 +90,7 @@ public class MediaTests
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/ScrollFocusPicture/ScrollFocusPictureList.aspx?id=13&name=x");
         await browser.Submit(eventTarget: "btnAdd");
-        await CheckEach(browser, "btnOk",
+        await browser.CheckAlerts("btnOk",
             (new() { ["txtSFName"] = "", ["txtSFLink"] = "/", ["txtSFSrc"] = "/a.png", ["txtShowOrder"] = "1" }, "焦点名称不能为空！"),
             (new() { ["txtSFName"] = "n", ["txtSFLink"] = "", ["txtSFSrc"] = "/a.png", ["txtShowOrder"] = "1" }, "焦点链接不能为空！"),
             (new() { ["txtSFName"] = "n", ["txtSFLink"] = "/", ["txtSFSrc"] = "", ["txtShowOrder"] = "1" }, "焦点图片不能为空！"),
@@ -109,15 +99,14 @@ public class MediaTests
         Assert.NotNull(browser.Page.QuerySelector($"img[alt='{name}']"));
         Assert.NotNull((await new Browser().Open("/ExpertTeam.html")).QuerySelector($".focus a[href='/ask.html'] img[alt='{name}']"));
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(name, "修改"));
+        await browser.Click(name, "修改");
         await browser.Submit(new() { ["txtSFName"] = name + "改" }, "btnOk");
         Assert.NotNull((await new Browser().Open("/ExpertTeam.html")).QuerySelector($".focus img[alt='{name}改']"));
 
         var id = Db.Exec($"select Id from ScrollFocusPicture where SFName='{name}改'");
-        var row = browser.Page.QuerySelectorAll("#gvData tr").Single(r => r.Children[0].TextContent == id);
-        await browser.Submit(new() { [row.QuerySelector("input").GetAttribute("name")] = "-2" }, "btnOrder");
+        await browser.Submit(new() { [browser.OrderBox(id)] = "-2" }, "btnOrder");
         Assert.Equal("-2", Db.Exec($"select ShowOrder from ScrollFocusPicture where Id={id}"));
-        await browser.Submit(eventTarget: browser.PostBackTarget(name + "改", "删除"));
+        await browser.Click(name + "改", "删除");
         Assert.Equal("", Db.Exec($"select Id from ScrollFocusPicture where Id={id}"));
     }
 
@@ -128,7 +117,7 @@ public class MediaTests
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/FriendLink/FriendLinkList.aspx");
         await browser.Submit(eventTarget: "btnAdd");
-        await CheckEach(browser, "btnOk",
+        await browser.CheckAlerts("btnOk",
             (new() { ["txtSiteName"] = "", ["txtUrl"] = "http://a", ["txtShowOrder"] = "1" }, "网站名称不能为空！"),
             (new() { ["txtSiteName"] = "n", ["txtUrl"] = "", ["txtShowOrder"] = "1" }, "网站链接不能为空！"),
             (new() { ["txtSiteName"] = "n", ["txtUrl"] = "http://a", ["txtShowOrder"] = "x" }, "显示顺序格式不正确！"));
@@ -136,16 +125,15 @@ public class MediaTests
         var home = await new Browser().Open("/");
         Assert.Equal(name, home.QuerySelector("#Footer1_divFriendLink a").TextContent);
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(name, "修改"));
+        await browser.Click(name, "修改");
         Assert.Equal(name, browser.Page.QuerySelector("#txtSiteName").GetAttribute("value"));
         await browser.Submit(new() { ["txtSiteName"] = name + "改" }, "btnOk");
         Assert.Equal(name + "改", (await new Browser().Open("/")).QuerySelector("#Footer1_divFriendLink a").TextContent);
 
         var id = Db.Exec($"select Id from FriendLink where SiteName='{name}改'");
-        var row = browser.Page.QuerySelectorAll("#gvData tr").Single(r => r.Children[0].TextContent == id);
-        await browser.Submit(new() { [row.QuerySelector("input").GetAttribute("name")] = "0" }, "btnSave");
+        await browser.Submit(new() { [browser.OrderBox(id)] = "0" }, "btnSave");
         Assert.Equal("0", Db.Exec($"select ShowOrder from FriendLink where Id={id}"));
-        await browser.Submit(eventTarget: browser.PostBackTarget(name + "改", "删除"));
+        await browser.Click(name + "改", "删除");
         Assert.Equal("", Db.Exec($"select Id from FriendLink where Id={id}"));
     }
 
@@ -156,16 +144,16 @@ public class MediaTests
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/AdPosition/AdPositionList.aspx");
         await browser.Submit(eventTarget: "btnAdd");
-        await CheckEach(browser, "btnOk", (new() { ["txtAdPostionName"] = "" }, "广告位不能为空！"));
+        await browser.CheckAlerts("btnOk", (new() { ["txtAdPostionName"] = "" }, "广告位不能为空！"));
         await browser.Submit(new() { ["txtAdPostionName"] = name, ["txtRemark"] = "顶部" }, "btnOk");
         Assert.Contains(browser.Page.QuerySelectorAll("#gvData td"), td => td.TextContent == name);
         await browser.Submit(eventTarget: "btnAdd");
-        await CheckEach(browser, "btnOk", (new() { ["txtAdPostionName"] = name }, "广告位名称已存在！"));
+        await browser.CheckAlerts("btnOk", (new() { ["txtAdPostionName"] = name }, "广告位名称已存在！"));
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(name, "修改"));
+        await browser.Click(name, "修改");
         await browser.Submit(new() { ["txtRemark"] = "底部" }, "btnOk");
         Assert.Equal("底部", Db.Exec($"select Remark from AdPosition where AdPostionName='{name}'"));
-        await browser.Submit(eventTarget: browser.PostBackTarget(name, "删除"));
+        await browser.Click(name, "删除");
         Assert.Equal("", Db.Exec($"select Id from AdPosition where AdPostionName='{name}'"));
     }
 
@@ -178,7 +166,7 @@ public class MediaTests
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/AdBar/AdBarAdd.aspx");
         Assert.Contains("　├ O型腿介绍", browser.Page.QuerySelector("#ddlCatId").TextContent);
-        await CheckEach(browser, "btnOk",
+        await browser.CheckAlerts("btnOk",
             (new() { ["txtAdBarName"] = "", ["txtAdBarLink"] = "/", ["txtAdBarSrc"] = "/a.png" }, "广告条不能为空"),
             (new() { ["txtAdBarName"] = "n", ["txtAdBarLink"] = "", ["txtAdBarSrc"] = "/a.png" }, "广告条链接不能为空"),
             (new() { ["txtAdBarName"] = "n", ["txtAdBarLink"] = "/", ["txtAdBarSrc"] = "" }, "广告图片不能为空"));
@@ -195,7 +183,7 @@ public class MediaTests
         await browser.Submit(new() { ["txtAdBarName"] = name + "改" }, "btnOk");
         Assert.Equal(name + "改", Db.Exec($"select AdBarName from AdBar where Id={id}"));
 
-        await browser.Submit(eventTarget: browser.PostBackTarget(name + "改", "删除"));
+        await browser.Click(name + "改", "删除");
         Assert.Equal("", Db.Exec($"select Id from AdBar where Id={id}"));
     }
 

@@ -174,6 +174,23 @@ public class Browser
         return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Url, form.GetAttribute("action") ?? "")) { Content = content });
     }
 
+    /// <summary>Posts the form with each case's fields and the button, and checks the alert each one answers with.</summary>
+    public async Task CheckAlerts(string button, params (Dictionary<string, string> fields, string alert)[] cases)
+    {
+        foreach (var (fields, alert) in cases)
+        {
+            await Submit(fields, button);
+            Assert.Equal(alert, Alert);
+        }
+    }
+
+    /// <summary>Clicks the postback link linkText of the row (or list item) that contains marker.</summary>
+    public Task<IDocument> Click(string marker, string linkText) => Submit(eventTarget: PostBackTarget(marker, linkText));
+
+    /// <summary>The name of the order box in the grid row whose first cell is id.</summary>
+    public string OrderBox(object id) =>
+        Page.QuerySelectorAll("#gvData tr").Single(r => r.Children[0].TextContent == id.ToString()).QuerySelector("input").GetAttribute("name");
+
     /// <summary>The postback target of the link whose text is given, inside the element that contains marker.</summary>
     public string PostBackTarget(string marker, string linkText)
     {
