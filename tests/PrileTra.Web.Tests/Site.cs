@@ -102,11 +102,10 @@ public class Browser
     public static string LoginCookie(string userName, int groupId) => Convert.ToBase64String(Encoding.UTF8.GetBytes(
         $"<?xml version=\"1.0\" encoding=\"utf-16\"?><Manager><UserName>{userName}</UserName><GroupId>{groupId}</GroupId></Manager>"));
 
-    public readonly CookieContainer Cookies = new();
+    private readonly CookieContainer cookies = new();
     private readonly HttpClient http;
     public IDocument Page { get; private set; }
     public Uri Url { get; private set; }
-    public HttpStatusCode Status { get; private set; }
     public string Html => Page.Source.Text;
 
     /// <summary>The text of the alert the page's script raises, or null.</summary>
@@ -115,15 +114,15 @@ public class Browser
     /// <summary>A visitor, or the manager userName signed in (the seeded admin by default).</summary>
     public Browser(string userName = null, int groupId = 1)
     {
-        http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies }) { BaseAddress = new Uri($"http://127.0.0.1:{SiteFixture.Port}/") };
-        if (userName != null) Cookies.Add(new Cookie("Login", LoginCookie(userName, groupId), "/", "127.0.0.1"));
+        http = new HttpClient(new HttpClientHandler { CookieContainer = cookies }) { BaseAddress = new Uri($"http://127.0.0.1:{SiteFixture.Port}/") };
+        if (userName != null) cookies.Add(new Cookie("Login", LoginCookie(userName, groupId), "/", "127.0.0.1"));
     }
 
     public static Browser Admin() => new("admin");
 
     public Task<IDocument> Open(string url) => Send(new HttpRequestMessage(HttpMethod.Get, url));
 
-    /// <summary>Posts the page's form as a browser does, with the given button, or a postback of eventTarget (a link or pager).</summary>
+    /// <summary>Headers sent with every request, such as X-Forwarded-For.</summary>
     public System.Net.Http.Headers.HttpRequestHeaders Headers => http.DefaultRequestHeaders;
 
     /// <summary>Posts the page's form as a browser does, with the given button, or a postback of eventTarget (a link or pager), and a file for the file box.</summary>
@@ -202,7 +201,6 @@ public class Browser
     private async Task<IDocument> Send(HttpRequestMessage request)
     {
         var response = await http.SendAsync(request);
-        Status = response.StatusCode;
         Url = response.RequestMessage.RequestUri;
         Page = await new HtmlParser().ParseDocumentAsync(await response.Content.ReadAsStringAsync());
         return Page;

@@ -64,7 +64,7 @@ public class VisitorTests
 
         Assert.True(HasLink(page, title, $"/news/news{id}.html"));
         Assert.True(HasLink(page, "[详细]", $"/news/news{id}.html"));
-        Assert.Contains(page.QuerySelectorAll("#rptCommend a, a"), a => a.TextContent == title);
+        Assert.Equal(3, page.QuerySelectorAll($"a[href='/news/news{id}.html']").Count(a => a.TextContent == title));
         Assert.Equal($"http://v.example/{video}.swf", page.QuerySelector("embed").GetAttribute("src"));
     }
 
