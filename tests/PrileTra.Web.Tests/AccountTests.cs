@@ -13,18 +13,11 @@ public class AccountTests
         var browser = new Browser();
         await browser.Open("/WebAdmin/Login.aspx");
         Assert.Equal("CheckCode.aspx", browser.Page.QuerySelector("#imgCcode").GetAttribute("src"));
-        var cases = new (string user, string password, string code, string alert)[]
-        {
-            ("", "888888", "AB12", "用户名不能为空！"),
-            ("admin", "", "AB12", "密码不能为空！"),
-            ("admin", "888888", "", "验证码不能为空！"),
-            ("admin", "888888", "AB12", "验证码已超时，请重新输入！"),
-        };
-        foreach (var (user, password, code, alert) in cases)
-        {
-            await browser.Submit(new() { ["txtUserName"] = user, ["txtPwd"] = password, ["txtVcode"] = code }, "btnLogin");
-            Assert.Equal(alert, browser.Alert);
-        }
+        await browser.CheckAlerts("btnLogin",
+            (new() { ["txtUserName"] = "", ["txtPwd"] = "888888", ["txtVcode"] = "AB12" }, "用户名不能为空！"),
+            (new() { ["txtUserName"] = "admin", ["txtPwd"] = "", ["txtVcode"] = "AB12" }, "密码不能为空！"),
+            (new() { ["txtUserName"] = "admin", ["txtPwd"] = "888888", ["txtVcode"] = "" }, "验证码不能为空！"),
+            (new() { ["txtUserName"] = "admin", ["txtPwd"] = "888888", ["txtVcode"] = "AB12" }, "验证码已超时，请重新输入！"));
 
         await browser.Open("/WebAdmin/CheckCode.aspx");
         await browser.Open("/WebAdmin/Login.aspx");
@@ -87,20 +80,13 @@ public class AccountTests
         Db.AddManager(user, "old123");
         var browser = new Browser(user);
         await browser.Open("/WebAdmin/Admin/AdminPass.aspx");
-        var cases = new (string old, string pass, string again, string alert)[]
-        {
-            ("", "new456", "new456", "原密码不能为空！"),
-            ("old123", "", "new456", "新密码不能为空！"),
-            ("old123", "new456", "", "确认新密码不能为空！"),
-            ("old123", "new456", "new789", "两次输入的新密码不一致！"),
-            ("wrong", "new456", "new456", "原密码输入错误！"),
-            ("old123", "new456", "new456", "密码修改成功！"),
-        };
-        foreach (var (old, pass, again, alert) in cases)
-        {
-            await browser.Submit(new() { ["txtOldPass"] = old, ["txtNewPass"] = pass, ["txtNewPass1"] = again }, "btnSubmit");
-            Assert.Equal(alert, browser.Alert);
-        }
+        await browser.CheckAlerts("btnSubmit",
+            (new() { ["txtOldPass"] = "", ["txtNewPass"] = "new456", ["txtNewPass1"] = "new456" }, "原密码不能为空！"),
+            (new() { ["txtOldPass"] = "old123", ["txtNewPass"] = "", ["txtNewPass1"] = "new456" }, "新密码不能为空！"),
+            (new() { ["txtOldPass"] = "old123", ["txtNewPass"] = "new456", ["txtNewPass1"] = "" }, "确认新密码不能为空！"),
+            (new() { ["txtOldPass"] = "old123", ["txtNewPass"] = "new456", ["txtNewPass1"] = "new789" }, "两次输入的新密码不一致！"),
+            (new() { ["txtOldPass"] = "wrong", ["txtNewPass"] = "new456", ["txtNewPass1"] = "new456" }, "原密码输入错误！"),
+            (new() { ["txtOldPass"] = "old123", ["txtNewPass"] = "new456", ["txtNewPass1"] = "new456" }, "密码修改成功！"));
         Assert.Equal(Db.Md5("new456"), Db.Exec($"select PassWord from Manager where UserName='{user}'"));
     }
 
@@ -109,11 +95,10 @@ public class AccountTests
     {
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/Manager/ManagerAdd.aspx");
-        foreach (var (user, password, alert) in new[] { ("", "123", "用户名不能为空"), ("x", "", "密码不能为空"), ("admin", "123", "用户名民经存在！") })
-        {
-            await browser.Submit(new() { ["txtUserName"] = user, ["txtPassWord"] = password }, "btnOk");
-            Assert.Equal(alert, browser.Alert);
-        }
+        await browser.CheckAlerts("btnOk",
+            (new() { ["txtUserName"] = "", ["txtPassWord"] = "123" }, "用户名不能为空"),
+            (new() { ["txtUserName"] = "x", ["txtPassWord"] = "" }, "密码不能为空"),
+            (new() { ["txtUserName"] = "admin", ["txtPassWord"] = "123" }, "用户名民经存在！"));
     }
 
     [Fact]
@@ -152,11 +137,10 @@ public class AccountTests
         Assert.Null(browser.Page.QuerySelector("#txtPowerName"));
         await browser.Submit(eventTarget: "btnAdd");
         Assert.NotNull(browser.Page.QuerySelector("#txtPowerName"));
-        foreach (var (power, remark, date, alert) in new[] { ("", "r", "2026-01-01", "PowerName不能为空！"), (name, "", "2026-01-01", "Remark不能为空！"), (name, "r", "x", "CreateDate格式不正确！") })
-        {
-            await browser.Submit(new() { ["txtPowerName"] = power, ["txtRemark"] = remark, ["txtCreateDate"] = date }, "btnOk");
-            Assert.Equal(alert, browser.Alert);
-        }
+        await browser.CheckAlerts("btnOk",
+            (new() { ["txtPowerName"] = "", ["txtRemark"] = "r", ["txtCreateDate"] = "2026-01-01" }, "PowerName不能为空！"),
+            (new() { ["txtPowerName"] = name, ["txtRemark"] = "", ["txtCreateDate"] = "2026-01-01" }, "Remark不能为空！"),
+            (new() { ["txtPowerName"] = name, ["txtRemark"] = "r", ["txtCreateDate"] = "x" }, "CreateDate格式不正确！"));
         await browser.Submit(new() { ["txtPowerName"] = name, ["txtRemark"] = "编辑", ["txtCreateDate"] = "2026-01-01" }, "btnOk");
         Assert.Null(browser.Page.QuerySelector("#txtPowerName"));
         Assert.Contains(browser.Page.QuerySelectorAll("#gvData td"), td => td.TextContent == name);

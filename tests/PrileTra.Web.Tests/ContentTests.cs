@@ -20,11 +20,10 @@ public class ContentTests
     {
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/Category/CategoryAdd.aspx");
-        foreach (var (name, parent, order, alert) in new[] { ("", "3", "1", "类别名称不能为空"), ("x", "3", "一", "显示顺序格式不正确！"), ("O型腿介绍", "3", "1", "类别名称已经存在！") })
-        {
-            await browser.Submit(new() { ["txtCatName"] = name, ["ddlParentId"] = parent, ["txtShowOrder"] = order }, "btnOk");
-            Assert.Equal(alert, browser.Alert);
-        }
+        await browser.CheckAlerts("btnOk",
+            (new() { ["txtCatName"] = "", ["ddlParentId"] = "3", ["txtShowOrder"] = "1" }, "类别名称不能为空"),
+            (new() { ["txtCatName"] = "x", ["ddlParentId"] = "3", ["txtShowOrder"] = "一" }, "显示顺序格式不正确！"),
+            (new() { ["txtCatName"] = "O型腿介绍", ["ddlParentId"] = "3", ["txtShowOrder"] = "1" }, "类别名称已经存在！"));
     }
 
     [Fact]
@@ -72,12 +71,11 @@ public class ContentTests
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/CategoryPage/CategoryPageList.aspx");
         await browser.Submit(eventTarget: "btnAdd");
-        var cases = new[] { ("x", "c", "2026-01-01", "admin", "CatId格式不正确！"), (catId, "", "2026-01-01", "admin", "Content不能为空！"), (catId, "c", "x", "admin", "ModifyTime格式不正确！"), (catId, "c", "2026-01-01", "", "ModifyUser不能为空！") };
-        foreach (var (cat, content, time, user, alert) in cases)
-        {
-            await browser.Submit(new() { ["txtCatId"] = cat, ["txtContent"] = content, ["txtModifyTime"] = time, ["txtModifyUser"] = user }, "btnOk");
-            Assert.Equal(alert, browser.Alert);
-        }
+        await browser.CheckAlerts("btnOk",
+            (new() { ["txtCatId"] = "x", ["txtContent"] = "c", ["txtModifyTime"] = "2026-01-01", ["txtModifyUser"] = "admin" }, "CatId格式不正确！"),
+            (new() { ["txtCatId"] = catId, ["txtContent"] = "", ["txtModifyTime"] = "2026-01-01", ["txtModifyUser"] = "admin" }, "Content不能为空！"),
+            (new() { ["txtCatId"] = catId, ["txtContent"] = "c", ["txtModifyTime"] = "x", ["txtModifyUser"] = "admin" }, "ModifyTime格式不正确！"),
+            (new() { ["txtCatId"] = catId, ["txtContent"] = "c", ["txtModifyTime"] = "2026-01-01", ["txtModifyUser"] = "" }, "ModifyUser不能为空！"));
         await browser.Submit(new() { ["txtCatId"] = catId, ["txtContent"] = "<p>页面</p>", ["txtModifyTime"] = "2026-01-01", ["txtModifyUser"] = "admin" }, "btnOk");
         Assert.Equal("<p>页面</p>", Db.Exec($"select Content from CategoryPage where CatId={catId}"));
 
