@@ -87,6 +87,7 @@ public class MediaTests
     public async Task FocusPicturesAreCheckedSavedAndShownOnCategoryPage()
     {
         var name = Db.Unique("焦点");
+        Db.Exec($"insert into ScrollFocusPicture (CatId, SFName, SFLink, SFSrc, ModifyTime, AddUser, ShowOrder) values (13, '{Db.Unique("其他")}', '/', '/images/banner.jpg', datetime('now'), 'admin', 0)");
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/ScrollFocusPicture/ScrollFocusPictureList.aspx?id=13&name=x");
         await browser.Submit(eventTarget: "btnAdd");
@@ -104,16 +105,17 @@ public class MediaTests
         Assert.NotNull((await new Browser().Open("/ExpertTeam.html")).QuerySelector($".focus img[alt='{name}改']"));
 
         var id = Db.Exec($"select Id from ScrollFocusPicture where SFName='{name}改'");
-        await browser.Submit(new() { [browser.OrderBox(id)] = "-2" }, "btnOrder");
-        Assert.Equal("-2", Db.Exec($"select ShowOrder from ScrollFocusPicture where Id={id}"));
+        await browser.Submit(new() { [browser.OrderBox(id)] = "100000" }, "btnOrder");
+        Assert.Equal(name + "改", (await new Browser().Open("/ExpertTeam.html")).QuerySelectorAll(".focus img").Last().GetAttribute("alt"));
         await browser.Click(name + "改", "删除");
-        Assert.Equal("", Db.Exec($"select Id from ScrollFocusPicture where Id={id}"));
+        Assert.Null((await new Browser().Open("/ExpertTeam.html")).QuerySelector($".focus img[alt='{name}改']"));
     }
 
     [Fact]
     public async Task FriendLinksAreCheckedSavedAndShownInHomeFooterInOrder()
     {
         var name = Db.Unique("链接");
+        Db.Exec($"insert into FriendLink (SiteName, Url, CreateTime, ShowOrder) values ('{Db.Unique("其他")}', 'http://example.com/', datetime('now'), 0)");
         var browser = Browser.Admin();
         await browser.Open("/WebAdmin/FriendLink/FriendLinkList.aspx");
         await browser.Submit(eventTarget: "btnAdd");
@@ -131,10 +133,10 @@ public class MediaTests
         Assert.Equal(name + "改", (await new Browser().Open("/")).QuerySelector("#Footer1_divFriendLink a").TextContent);
 
         var id = Db.Exec($"select Id from FriendLink where SiteName='{name}改'");
-        await browser.Submit(new() { [browser.OrderBox(id)] = "0" }, "btnSave");
-        Assert.Equal("0", Db.Exec($"select ShowOrder from FriendLink where Id={id}"));
+        await browser.Submit(new() { [browser.OrderBox(id)] = "100000" }, "btnSave");
+        Assert.Equal(name + "改", (await new Browser().Open("/")).QuerySelectorAll("#Footer1_divFriendLink a").Last().TextContent);
         await browser.Click(name + "改", "删除");
-        Assert.Equal("", Db.Exec($"select Id from FriendLink where Id={id}"));
+        Assert.DoesNotContain(name, (await new Browser().Open("/")).QuerySelector("#Footer1_divFriendLink").TextContent);
     }
 
     [Fact]
@@ -209,8 +211,12 @@ public class MediaTests
         await browser.Open("/WebAdmin/Category/CategoryAdd.aspx");
         await browser.Submit(button: "btnUp", file: ("a.txt", "hello"u8.ToArray(), "text/plain"));
         Assert.Equal("上传图片格式不正确！", browser.Alert);
-        await browser.Submit(button: "btnUp", file: ("big.png", new byte[2 * 1024 * 1024 + 1], "image/png"));
+        var saved = Path.Combine(SiteFixture.Root, $"src/upfiles/{DateTime.Now:yyyyMM}");
+        int Saved() => Directory.Exists(saved) ? Directory.GetFiles(saved).Length : 0;
+        var before = Saved();
+        await browser.Submit(button: "btnUp", file: ("big.png", new byte[5 * 1024 * 1024], "image/png"));
         Assert.Equal("上传图片过大！", browser.Alert);
+        Assert.Equal(before, Saved());
 
         await browser.Open("/WebAdmin/Category/CategoryAdd.aspx");
         browser.Headers.Add("X-Forwarded-For", "10.1.2.3");

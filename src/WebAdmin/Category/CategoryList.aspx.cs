@@ -100,6 +100,8 @@ namespace PrileTra.Web.WebAdmin.Category
             {
                 case "del":
                     BLL.Category.Instance.Delete(id);
+                    var cachekey = PrileTra.Cache.CacheKeys.Keys["Category"];
+                    Cache.Remove(cachekey);
                     break;
             }
 
@@ -117,6 +119,8 @@ namespace PrileTra.Web.WebAdmin.Category
 
                 BLL.Category.Instance.Update(id, order);
             }
+            var cachekey = PrileTra.Cache.CacheKeys.Keys["Category"];
+            Cache.Remove(cachekey);
 
             BindList();
         }

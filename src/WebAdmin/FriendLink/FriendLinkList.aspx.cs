@@ -79,6 +79,8 @@ namespace PrileTra.Web.WebAdmin.FriendLink
             {
                 case "del":
                     PrileTra.BLL.FriendLink.Instance.Delete(id);
+                    string key = PrileTra.Cache.CacheKeys.Keys["FriendLinks"];
+                    HttpContext.Current.Cache.Remove(key);
                     break;
                 case "modify":
                     // The edit form is opened before the record is loaded, so it still opens with
@@ -172,6 +174,8 @@ namespace PrileTra.Web.WebAdmin.FriendLink
                 int showOrder = (gvData.Rows[i].FindControl("txtOrder") as TextBox).Text.ToInt32();
                 PrileTra.BLL.FriendLink.Instance.Update(id, showOrder);
             }
+            string key = PrileTra.Cache.CacheKeys.Keys["FriendLinks"];
+            HttpContext.Current.Cache.Remove(key);
             BindList();
         }
     }

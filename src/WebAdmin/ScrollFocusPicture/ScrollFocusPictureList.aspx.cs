@@ -71,6 +71,8 @@ namespace PrileTra.Web.WebAdmin.ScrollFocusPicture
                 case "del":
                     {
                         PrileTra.BLL.ScrollFocusPicture.Instance.Delete(ID);
+                        string key = CacheKeys.Keys["FocusAd"];
+                        System.Web.HttpContext.Current.Cache.Remove(key);
                         break;
                     }
                 case "modify":
@@ -168,6 +170,8 @@ namespace PrileTra.Web.WebAdmin.ScrollFocusPicture
                 int order = ObjectExtension.ToInt32((this.gvData.Rows[i].FindControl("txtOrder") as TextBox).Text);
                 PrileTra.BLL.ScrollFocusPicture.Instance.Update(id, order);
             }
+            string key = CacheKeys.Keys["FocusAd"];
+            System.Web.HttpContext.Current.Cache.Remove(key);
             BindList();
         }
         protected void btnUp_Click(object sender, EventArgs e)
