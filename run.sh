@@ -27,6 +27,9 @@ http {
     server {
         listen 127.0.0.1:$PORT;
         root $SRC;
+        location /stubs/ {
+            root $PWD;
+        }
         location / {
             include /etc/nginx/fastcgi_params;
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;

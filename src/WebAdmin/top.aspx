@@ -5,7 +5,7 @@
 <body>
     <form id="Form1" runat="server" target="_top">
         <b>后台管理</b> 当前用户：<%= adminuser %>
-        <asp:ImageButton ID="btnQuit" runat="server" AlternateText="退出" OnClick="btnQuit_Click" />
+        <asp:ImageButton ID="btnQuit" runat="server" ImageUrl="~/images/quit.png" AlternateText="退出" OnClick="btnQuit_Click" />
     </form>
 </body>
 </html>

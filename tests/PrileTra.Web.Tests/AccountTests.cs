@@ -59,6 +59,8 @@ public class AccountTests
 
         var top = await browser.Open("/WebAdmin/top.aspx");
         Assert.Contains("admin", top.Body.TextContent);
+        using var http = new HttpClient();
+        Assert.Equal("image/png", (await http.GetAsync(new Uri(browser.Url, top.QuerySelector("#btnQuit").GetAttribute("src")))).Content.Headers.ContentType.MediaType);
         await browser.Submit(new() { ["btnQuit.x"] = "5", ["btnQuit.y"] = "5" });
         Assert.Equal("/WebAdmin/Login.aspx", browser.Url.AbsolutePath);
         await browser.Open("/WebAdmin/Left.aspx");

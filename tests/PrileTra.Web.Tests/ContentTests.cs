@@ -57,11 +57,14 @@ public class ContentTests
         Assert.Contains(rows, r => r.Children[0].TextContent == "21");
         Assert.All(rows, r => Assert.Equal(new[] { "O型腿", "案列单独页" }, new[] { r.Children[2].TextContent, r.Children[3].TextContent }));
 
+        async Task<List<string>> Menu() => (await Browser.Admin().Open("/WebAdmin/Left.aspx")).QuerySelectorAll("h4")
+            .First(h => h.TextContent == "O型腿").NextElementSibling.QuerySelectorAll("a").Select(a => a.TextContent).ToList();
+        Assert.Equal(name, (await Menu()).First());
         await browser.Submit(new() { [browser.OrderBox(id)] = "77" }, "btnOrder");
-        Assert.Equal("77", Db.Exec($"select ShowOrder from Category where Id={id}"));
+        Assert.Equal(name, (await Menu()).Last());
 
         await browser.Click(name, "删除");
-        Assert.Equal("", Db.Exec($"select Id from Category where Id={id}"));
+        Assert.DoesNotContain(name, await Menu());
     }
 
     [Fact]
@@ -112,6 +115,7 @@ public class ContentTests
         Assert.Equal("9", Db.Exec($"select ShowOrder from News where Id={id}"));
 
         using var http = new HttpClient();
+        Assert.Contains("var __Calendar__", await http.GetStringAsync(new Uri(browser.Url, browser.Page.QuerySelector("script[src]").GetAttribute("src"))));
         Assert.Equal("1", await http.GetStringAsync($"http://127.0.0.1:{SiteFixture.Port}/WebAdmin/News/AjaxStatus.ashx?id={id}&type=1"));
         await http.GetStringAsync($"http://127.0.0.1:{SiteFixture.Port}/WebAdmin/News/AjaxStatus.ashx?id={id}&type=3");
         await browser.Open($"/WebAdmin/News/NewsList.aspx?id={catId}&name=x");

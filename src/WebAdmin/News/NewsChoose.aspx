@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="NewsChoose.aspx.cs" Inherits="PrileTra.Web.WebAdmin.News.NewsChoose" %>
 <!DOCTYPE html>
 <html>
-<head><meta charset="utf-8" /><title>选择相关文章：<%= CatName %></title></head>
+<head><meta charset="utf-8" /><title>选择相关文章：<%= CatName %></title><script type="text/javascript" src="/stubs/Calendar/Calendar.js"></script></head>
 <body>
     <form id="form1" runat="server">
         <h3>选择相关文章：<%= CatName %></h3>

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="NewsList.aspx.cs" Inherits="PrileTra.Web.WebAdmin.News.NewsList" %>
 <!DOCTYPE html>
 <html>
-<head><meta charset="utf-8" /><title><%= CatName %></title></head>
+<head><meta charset="utf-8" /><title><%= CatName %></title><script type="text/javascript" src="/stubs/Calendar/Calendar.js"></script></head>
 <body>
     <form id="form1" runat="server">
         <h3><%= CatName %></h3>
