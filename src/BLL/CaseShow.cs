@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PrileTra.DAL;
 
 namespace PrileTra.BLL
 {
@@ -14,7 +15,7 @@ namespace PrileTra.BLL
         /// </summary>
         public List<Model.CaseShow> GetList(int catId)
         {
-            return GetList(" and CatId=" + catId, int.MaxValue);
+            return SqliteHelper.Query<Model.CaseShow>("select * from CaseShow where CatId=@p0 order by ShowOrder, Id", catId);
         }
     }
 }

@@ -105,15 +105,6 @@ public class VisitorTests
     }
 
     [Fact]
-    public async Task NewsListShowsBreadcrumbs()
-    {
-        var page = await new Browser().Open("/list/list19.html");
-
-        Assert.True(HasLink(page, "O型腿", "/category/OLeg.html"));
-        Assert.True(HasLink(page, "O型腿成因", "/list/list19.html"));
-    }
-
-    [Fact]
     public async Task NewsListPagesTenAtATimeThroughItsPager()
     {
         var catId = Db.NewCatId();
@@ -129,6 +120,10 @@ public class VisitorTests
         Assert.Equal($"/news/news{ids[0]}.html", second.QuerySelector("a[href^='/news/news']").GetAttribute("href"));
         Assert.Single(second.QuerySelectorAll("a[href^='/news/news']"));
         Assert.Null(second.QuerySelectorAll("#divPager a").FirstOrDefault(a => a.TextContent == "下一页"));
+
+        var crumbs = await browser.Open("/list/list19.html");
+        Assert.True(HasLink(crumbs, "O型腿", "/category/OLeg.html"));
+        Assert.True(HasLink(crumbs, "O型腿成因", "/list/list19.html"));
     }
 
     [Fact]
@@ -227,9 +222,10 @@ public class VisitorTests
         var word = Db.Unique("搜索");
         var ids = Enumerable.Range(1, 11).Select(i => Db.AddNews(word + i, Db.NewCatId())).ToList();
         var browser = new Browser();
-        await browser.Open("/");
+        var form = (await browser.Open("/")).QuerySelector("form[method=get]");
+        var box = form.QuerySelector("input[type=text]");
 
-        var page = await browser.Open("/search.html?s=" + Uri.EscapeDataString(word));
+        var page = await browser.Open($"{form.GetAttribute("action")}?{box.GetAttribute("name")}={Uri.EscapeDataString(word)}");
 
         Assert.Equal(10, page.QuerySelectorAll("a[href^='/news/news']").Length);
         var next = page.QuerySelectorAll("#divPager a").First(a => a.TextContent == "2").GetAttribute("href");
