@@ -26,7 +26,7 @@ namespace PrileTra.Web
         {
             if (!Request.QueryString["s"].ToTrim().IsNullOrEmpty())
             {
-                s = HttpUtility.UrlDecode(Request.QueryString["s"].ToTrim());
+                s = Request.QueryString["s"].ToTrim();
                 if (!IsPostBack)
                 {
                     Top1.BgImage = "/images/banner_list.jpg";

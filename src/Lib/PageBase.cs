@@ -21,8 +21,9 @@ namespace PrileTra.Web.Lib
 
         protected void init(object sender, EventArgs e)
         {
-            //判断是否登陆
-            if (Request.Cookies["Login"] == null || Request.Cookies["Login"].Value == "")
+            //判断是否登陆：Cookie 中的用户名、密码和权限组须与库中的管理员相符
+            Manager model = Request.Cookies["Login"] == null || Request.Cookies["Login"].Value == "" ? null : BLL.Manager.Instance.GetModel(Cookie.UserName ?? "");
+            if (model == null || model.PassWord != Cookie.PassWord || model.GroupId != Cookie.GroupId)
             {
                 Response.Redirect(LoginUrl);
             }

@@ -103,7 +103,7 @@ namespace PrileTra.Web.Lib
         public static string getPicPath(HtmlInputFile upload, string filepath)
         {
             //验证ip是否抬与web配置相同
-            if (GetClientIP(HttpContext.Current) != ConfigSingleton.Instance.IP)
+            if (HttpContext.Current.Request.UserHostAddress != ConfigSingleton.Instance.IP)
             {
                 HttpContext.Current.Response.Write("<script>alert('您所在的区域没有上传权限！');history.back()</script>");//ip地区不允许上传
                 HttpContext.Current.Response.End();
@@ -121,7 +121,7 @@ namespace PrileTra.Web.Lib
             string contentType = upload.PostedFile.ContentType;
             if (upload.Value.Trim() != "")
             {
-                if (contentType.Substring(0, 5) != "image")
+                if (contentType.Substring(0, 5) != "image" || !Regex.IsMatch(saveexname, @"^\.(jpg|jpeg|gif|png|bmp)$", RegexOptions.IgnoreCase))
                 {
                     HttpContext.Current.Response.Write("<script>alert('上传图片格式不正确！');</script>");//图片格式不正确
                     return "";

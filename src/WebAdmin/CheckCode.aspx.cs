@@ -86,26 +86,36 @@ namespace PrileTra.Web.WebAdmin
                     int y1 = random.Next(image.Height);
                     int y2 = random.Next(image.Height);
 
-                    g.DrawLine(new Pen(Color.Silver), x1, y1, x2, y2);
+                    using (Pen pen = new Pen(Color.Silver))
+                    {
+                        g.DrawLine(pen, x1, y1, x2, y2);
+                    }
                 }
 
-                Font font = new Font("Arial", 12, (FontStyle.Bold | FontStyle.Italic));
-                LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, image.Width, image.Height),
-                 Color.Blue, Color.DarkRed, 1.2f, true);
-                // The text starts 2 pixels in from the top-left corner.
-                g.DrawString(checkCode, font, brush, 2, 2);
+                using (Font font = new Font("Arial", 12, (FontStyle.Bold | FontStyle.Italic)))
+                using (LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, image.Width, image.Height),
+                 Color.Blue, Color.DarkRed, 1.2f, true))
+                {
+                    // The text starts 2 pixels in from the top-left corner.
+                    g.DrawString(checkCode, font, brush, 2, 2);
+                }
 
                 //画图片的边框线
-                g.DrawRectangle(new Pen(Color.Silver), 0, 0, image.Width - 1, image.Height - 1);
+                using (Pen pen = new Pen(Color.Silver))
+                {
+                    g.DrawRectangle(pen, 0, 0, image.Width - 1, image.Height - 1);
+                }
 
                 //保存图片数据
-                MemoryStream stream = new MemoryStream();
-                image.Save(stream, ImageFormat.Gif);
+                using (MemoryStream stream = new MemoryStream())
+                {
+                    image.Save(stream, ImageFormat.Gif);
 
-                //输出图片流
-                Response.ClearContent();
-                Response.ContentType = "image/Gif";
-                Response.BinaryWrite(stream.ToArray());
+                    //输出图片流
+                    Response.ClearContent();
+                    Response.ContentType = "image/Gif";
+                    Response.BinaryWrite(stream.ToArray());
+                }
             }
             finally
             {

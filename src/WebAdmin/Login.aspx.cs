@@ -48,7 +48,10 @@ namespace PrileTra.Web.WebAdmin
                 return;
             }
 
-            if (txtVcode.Text.ToTrim().ToLower() != Session["CheckCode"].ToString().ToLower())
+            //验证码只能用一次
+            string checkCode = Session["CheckCode"].ToString();
+            Session.Remove("CheckCode");
+            if (txtVcode.Text.ToTrim().ToLower() != checkCode.ToLower())
             {
                 "验证码输入错误！".Alert();
                 return;

@@ -23,6 +23,9 @@ public class AccountTests
         await browser.Open("/WebAdmin/Login.aspx");
         await browser.Submit(new() { ["txtUserName"] = "admin", ["txtPwd"] = "888888", ["txtVcode"] = "####" }, "btnLogin");
         Assert.Equal("验证码输入错误！", browser.Alert);
+        // A code is checked once: the next try needs a new image.
+        await browser.Submit(new() { ["txtUserName"] = "admin", ["txtPwd"] = "888888", ["txtVcode"] = "####" }, "btnLogin");
+        Assert.Equal("验证码已超时，请重新输入！", browser.Alert);
     }
 
     [Fact]
@@ -35,11 +38,18 @@ public class AccountTests
     }
 
     [Fact]
-    public async Task GuardSendsVisitorWithoutCookieToLogin()
+    public async Task GuardSendsVisitorWithoutCookieOfStoredManagerToLogin()
     {
-        var browser = new Browser();
-        await browser.Open("/WebAdmin/Manager/ManagerList.aspx");
-        Assert.Equal("/WebAdmin/Login.aspx", browser.Url.AbsolutePath);
+        var user = Db.Unique("g");
+        Db.AddManager(user, "888888", 2);
+        // No cookie, a value that is not a manager, and cookies from before the password or the group changed.
+        foreach (var cookie in new[] { null, "x", Browser.LoginCookie("admin", 1, "old"), Browser.LoginCookie(user, 1, "888888") })
+        {
+            var browser = new Browser();
+            if (cookie != null) browser.SetLogin(cookie);
+            await browser.Open("/WebAdmin/Manager/ManagerList.aspx");
+            Assert.Equal("/WebAdmin/Login.aspx", browser.Url.AbsolutePath);
+        }
     }
 
     [Fact]
@@ -70,7 +80,9 @@ public class AccountTests
     [Fact]
     public async Task MenuOfManagerOutsideSuperGroupHasOwnPasswordOnly()
     {
-        var left = await new Browser("editor", 2).Open("/WebAdmin/Left.aspx");
+        var user = Db.Unique("e");
+        Db.AddManager(user, "888888", 2);
+        var left = await new Browser(user, 2).Open("/WebAdmin/Left.aspx");
         Assert.Null(left.QuerySelector("a[href='Manager/ManagerList.aspx']"));
         Assert.NotNull(left.QuerySelector("a[href='Admin/AdminPass.aspx']"));
     }
@@ -80,7 +92,7 @@ public class AccountTests
     {
         var user = Db.Unique("pw");
         Db.AddManager(user, "old123");
-        var browser = new Browser(user);
+        var browser = new Browser(user, password: "old123");
         await browser.Open("/WebAdmin/Admin/AdminPass.aspx");
         await browser.CheckAlerts("btnSubmit",
             (new() { ["txtOldPass"] = "", ["txtNewPass"] = "new456", ["txtNewPass1"] = "new456" }, "原密码不能为空！"),
@@ -90,6 +102,8 @@ public class AccountTests
             (new() { ["txtOldPass"] = "wrong", ["txtNewPass"] = "new456", ["txtNewPass1"] = "new456" }, "原密码输入错误！"),
             (new() { ["txtOldPass"] = "old123", ["txtNewPass"] = "new456", ["txtNewPass1"] = "new456" }, "密码修改成功！"));
         Assert.Equal(Db.Md5("new456"), Db.Exec($"select PassWord from Manager where UserName='{user}'"));
+        await browser.Open("/WebAdmin/Left.aspx");
+        Assert.Equal("/WebAdmin/Left.aspx", browser.Url.AbsolutePath);
     }
 
     [Fact]
@@ -124,6 +138,10 @@ public class AccountTests
         Assert.Equal(user, browser.Page.QuerySelector("#txtUserName").GetAttribute("value"));
         await browser.Submit(new() { ["txtRealName"] = "李四" }, "btnOk");
         Assert.Equal("李四", Db.Exec($"select RealName from Manager where Id={id}"));
+        Assert.Equal(Db.Md5("888888"), Db.Exec($"select PassWord from Manager where Id={id}"));
+        await browser.Open($"/WebAdmin/Manager/ManagerUpdate.aspx?id={id}");
+        await browser.Submit(new() { ["txtPassWord"] = "new789" }, "btnOk");
+        Assert.Equal(Db.Md5("new789"), Db.Exec($"select PassWord from Manager where Id={id}"));
 
         await browser.Click(user, "删除");
         Assert.DoesNotContain(user, browser.Html);

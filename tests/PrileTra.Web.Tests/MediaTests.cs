@@ -211,6 +211,8 @@ public class MediaTests
         await browser.Open("/WebAdmin/Category/CategoryAdd.aspx");
         await browser.Submit(button: "btnUp", file: ("a.txt", "hello"u8.ToArray(), "text/plain"));
         Assert.Equal("上传图片格式不正确！", browser.Alert);
+        await browser.Submit(button: "btnUp", file: ("a.txt", "hello"u8.ToArray(), "image/png"));
+        Assert.Equal("上传图片格式不正确！", browser.Alert);
         var saved = Path.Combine(SiteFixture.Root, $"src/upfiles/{DateTime.Now:yyyyMM}");
         int Saved() => Directory.Exists(saved) ? Directory.GetFiles(saved).Length : 0;
         var before = Saved();
@@ -218,9 +220,11 @@ public class MediaTests
         Assert.Equal("上传图片过大！", browser.Alert);
         Assert.Equal(before, Saved());
 
-        await browser.Open("/WebAdmin/Category/CategoryAdd.aspx");
-        browser.Headers.Add("X-Forwarded-For", "10.1.2.3");
-        await browser.Submit(button: "btnUp", file: ("a.png", Png, "image/png"));
-        Assert.Equal("您所在的区域没有上传权限！", browser.Alert);
+        // Another address, even through a proxy that names this machine as the client.
+        var other = new Browser("admin", from: "127.0.0.2");
+        await other.Open("/WebAdmin/Category/CategoryAdd.aspx");
+        other.Headers.Add("X-Forwarded-For", "127.0.0.1");
+        await other.Submit(button: "btnUp", file: ("a.png", Png, "image/png"));
+        Assert.Equal("您所在的区域没有上传权限！", other.Alert);
     }
 }

@@ -99,8 +99,8 @@ public static class Db
 public class Browser
 {
     /// <summary>The "Login" cookie as Login.aspx writes it for a manager: SerializeHelpercs's Base64 XML of the model.</summary>
-    public static string LoginCookie(string userName, int groupId) => Convert.ToBase64String(Encoding.UTF8.GetBytes(
-        $"<?xml version=\"1.0\" encoding=\"utf-16\"?><Manager><UserName>{userName}</UserName><GroupId>{groupId}</GroupId></Manager>"));
+    public static string LoginCookie(string userName, int groupId, string password) => Convert.ToBase64String(Encoding.UTF8.GetBytes(
+        $"<?xml version=\"1.0\" encoding=\"utf-16\"?><Manager><UserName>{userName}</UserName><PassWord>{Db.Md5(password)}</PassWord><GroupId>{groupId}</GroupId></Manager>"));
 
     private readonly CookieContainer cookies = new();
     private readonly HttpClient http;
@@ -111,12 +111,26 @@ public class Browser
     /// <summary>The text of the alert the page's script raises, or null.</summary>
     public string Alert => System.Text.RegularExpressions.Regex.Match(Html, @"alert\('(.*?)'\)").Groups[1] is { Success: true } g ? g.Value : null;
 
-    /// <summary>A visitor, or the manager userName signed in (the seeded admin by default).</summary>
-    public Browser(string userName = null, int groupId = 1)
+    /// <summary>A visitor, or the manager userName signed in (the seeded admin by default), connecting from the address from.</summary>
+    public Browser(string userName = null, int groupId = 1, string password = "888888", string from = "127.0.0.1")
     {
-        http = new HttpClient(new HttpClientHandler { CookieContainer = cookies }) { BaseAddress = new Uri($"http://127.0.0.1:{SiteFixture.Port}/") };
-        if (userName != null) cookies.Add(new Cookie("Login", LoginCookie(userName, groupId), "/", "127.0.0.1"));
+        var handler = new SocketsHttpHandler
+        {
+            CookieContainer = cookies,
+            ConnectCallback = async (context, token) =>
+            {
+                var socket = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+                socket.Bind(new IPEndPoint(IPAddress.Parse(from), 0));
+                await socket.ConnectAsync(context.DnsEndPoint, token);
+                return new System.Net.Sockets.NetworkStream(socket, true);
+            }
+        };
+        http = new HttpClient(handler) { BaseAddress = new Uri($"http://127.0.0.1:{SiteFixture.Port}/") };
+        if (userName != null) SetLogin(LoginCookie(userName, groupId, password));
     }
+
+    /// <summary>Sends value as the "Login" cookie from now on.</summary>
+    public void SetLogin(string value) => cookies.Add(new Cookie("Login", value, "/", "127.0.0.1"));
 
     public static Browser Admin() => new("admin");
 

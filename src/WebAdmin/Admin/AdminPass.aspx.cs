@@ -50,8 +50,10 @@ namespace PrileTra.Web.WebAdmin.Admin
                 Response.Write(JScript.Alert("原密码输入错误！"));
                 return;
             }
-            model.PassWord = StringExtention.MD5Encrypt(txtNewPass.Text);
+            model.PassWord = StringExtention.MD5Encrypt(txtNewPass.Text.Trim());
             PrileTra.BLL.Manager.Instance.Update(model);
+            //登录 Cookie 随新密码更新，否则下一页就要重新登录
+            Response.Cookies.Add(new HttpCookie("Login", SerializeHelpercs.Serialize<PrileTra.Model.Manager>(model)));
             Response.Write(JScript.Alert("密码修改成功！"));
             return;
         }

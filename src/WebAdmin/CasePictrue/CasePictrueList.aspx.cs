@@ -102,8 +102,8 @@ namespace PrileTra.Web.WebAdmin.CasePictrue
 
                 model.Tilte = txtTilte.Text.ToTrim();
                 model.Src = txtSrc.Text.ToTrim();
-                model.CreateTime = DateTime.Now;
-                model.AddUser = this.GetUserName();
+                model.CreateTime = txtCreateTime.Text.ToTrim().ToDateTime();
+                model.AddUser = txtAddUser.Text.ToTrim();
                 model.CatId = CatId;
                 model.ShowOrder = txtShowOrder.Text.ToTrim().ToInt32();
                 BLL.CasePictrue.Instance.Update(model);

@@ -81,7 +81,7 @@ namespace PrileTra.Web.WebAdmin.Category
             model.ParentId = ddlParentId.SelectedValue.ToInt32();
             model.Links = txtLinks.Text.ToTrim();
             model.ShowOrder = txtShowOrder.Text.ToTrim().ToInt32();
-            model.CreateTime = System.DateTime.Now;
+            model.CreateTime = txtCreateTime.Text.ToTrim().ToDateTime();
             model.PageType = ddlPageType.SelectedValue.ToInt32();
             model.BgImage = txtBgImage.Text.ToTrim();
             //SEO优化

@@ -138,9 +138,8 @@ namespace PrileTra.Web.WebAdmin.FriendLink
                 model.Id = txtId.Text.ToTrim().ToInt32();
                 model.SiteName = txtSiteName.Text.ToTrim();
                 model.Url = txtUrl.Text.ToTrim();
-                // CreateTime is set to the current time on both paths, so saving an edit replaces
-                // the creation time shown in the form.
-                model.CreateTime = DateTime.Now;
+                // An edit keeps the creation time shown in the form.
+                model.CreateTime = txtCreateTime.Text.ToTrim().ToDateTime();
                 model.ShowOrder = txtShowOrder.Text.ToTrim().ToInt32();
                 PrileTra.BLL.FriendLink.Instance.Update(model);
             }

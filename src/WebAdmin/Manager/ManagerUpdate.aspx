@@ -7,7 +7,7 @@
         <h3>修改管理员</h3>
         <asp:TextBox ID="txtId" runat="server" Visible="false" />
         <p>用户名：<asp:TextBox ID="txtUserName" runat="server" /></p>
-        <p>密码（MD5）：<asp:TextBox ID="txtPassWord" runat="server" Columns="40" /></p>
+        <p>密码（显示为 MD5，改写即设新密码）：<asp:TextBox ID="txtPassWord" runat="server" Columns="40" /></p>
         <p>姓名：<asp:TextBox ID="txtRealName" runat="server" /></p>
         <p>邮箱：<asp:TextBox ID="txtEmail" runat="server" /></p>
         <p>创建时间：<asp:TextBox ID="txtCreateDate" runat="server" ReadOnly="true" /></p>

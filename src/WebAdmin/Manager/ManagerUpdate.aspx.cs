@@ -68,10 +68,11 @@ namespace PrileTra.Web.WebAdmin.Manager
             Model.Manager model = new Model.Manager();
             model.Id = txtId.Text.ToTrim().ToInt32();
             model.UserName = txtUserName.Text.ToTrim();
-            model.PassWord = txtPassWord.Text.ToTrim();
+            //密码框显示的是库中的 MD5 值，改过才重新加密
+            model.PassWord = txtPassWord.Text.ToTrim() == BLL.Manager.Instance.GetModel(model.Id).PassWord ? txtPassWord.Text.ToTrim() : txtPassWord.Text.ToTrim().MD5Encrypt();
             model.RealName = txtRealName.Text.ToTrim();
             model.Email = txtEmail.Text.ToTrim();
-            model.CreateDate = System.DateTime.Now;
+            model.CreateDate = txtCreateDate.Text.ToTrim().ToDateTime();
             model.GroupId = ddlGroup.SelectedValue.ToInt32();
             
             BLL.Manager.Instance.Update(model);
