@@ -31,7 +31,7 @@ namespace PrileTra.Web
         protected PrileTra.Web.UserControls.Footer Footer1;
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
         protected int catid;
@@ -42,7 +42,7 @@ namespace PrileTra.Web
             if (!IsPostBack)
             {
                 //标题,Meta描述,Meta关键字,背景图片
-                Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
                 //顶部设置
                 Top1.CatId = catid;
                 Top1.BgImage = bgImage;

@@ -12,14 +12,14 @@ namespace PrileTra.Web {
         protected UserControls.Footer Footer1;
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
         protected int catid;
         protected void Page_Load(object sender, EventArgs e) {
             catid = Utils.Extention.ObjectExtension.ToInt32(14);
             if (!IsPostBack) {
-                Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
                 Top1.CatId = catid;
                 Top1.BgImage = bgImage;
                 Right1.Size = 2;

@@ -4,7 +4,7 @@
 <head>
     <meta charset="utf-8" />
     <title><%= title %></title>
-    <meta name="keywords" content="<%= keyWrods %>" />
+    <meta name="keywords" content="<%= keyWords %>" />
     <meta name="description" content="<%= description %>" />
     <link rel="stylesheet" href="/css/style.css" />
 </head>
@@ -14,7 +14,7 @@
     <div class="main">
         <div class="block"><h3><a href="<%= WebLinks.GetListLinks(50) %>">专家介绍</a></h3>
             <p><%= desc50 %> <a href="<%= href50 %>">[详细]</a></p>
-            <ul><asp:Repeater ID="rtpList" runat="server"><ItemTemplate>
+            <ul><asp:Repeater ID="rptList" runat="server"><ItemTemplate>
                 <li><a href="<%# WebLinks.GetNewsLinks(Eval("Id")) %>"><%# Eval("Title") %></a></li>
             </ItemTemplate></asp:Repeater></ul></div>
         <div class="block"><h3>视频</h3>

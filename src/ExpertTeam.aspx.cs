@@ -9,7 +9,7 @@ namespace PrileTra.Web
     public class ExpertTeam : System.Web.UI.Page
     {
         protected UserControls.Top Top1;
-        protected Repeater rtpList;
+        protected Repeater rptList;
         protected Repeater rptVideo;
         protected Repeater rptRelation;
         protected Repeater rptCommend;
@@ -17,7 +17,7 @@ namespace PrileTra.Web
 
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
 
@@ -36,15 +36,15 @@ namespace PrileTra.Web
 
             if (!IsPostBack)
             {
-                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
                 Top1.CatId = catid;
                 Top1.BgImage = bgImage;
 
                 adScroll = PrileTra.Cache.ScrollFocusPicture.Instance.GetList(catid);
 
                 var newsList = BLL.News.Instance.GetList(" and ListCommend=1 and catid=50", 5, "ShowOrder", 0);
-                rtpList.DataSource = newsList;
-                rtpList.DataBind();
+                rptList.DataSource = newsList;
+                rptList.DataBind();
                 if (newsList.Count > 0)
                 {
                     href50 = Lib.WebLinks.GetNewsLinks(newsList[0].Id);

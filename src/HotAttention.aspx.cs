@@ -19,7 +19,7 @@ namespace PrileTra.Web
         protected UserControls.Footer Footer1;
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
         protected int catid;
@@ -30,7 +30,7 @@ namespace PrileTra.Web
             catid = Utils.Extention.ObjectExtension.ToInt32(2);
             if (!IsPostBack)
             {
-                Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
                 Top1.CatId = catid;
                 Top1.BgImage = bgImage;
 

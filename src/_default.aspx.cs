@@ -21,7 +21,7 @@ namespace PrileTra.Web
 
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
 
@@ -33,7 +33,7 @@ namespace PrileTra.Web
             catid = 1;
             if (!IsPostBack)
             {
-                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
 
                 this.Top1.CatId = catid;
                 this.Top1.BgImage = bgImage;
@@ -48,7 +48,7 @@ namespace PrileTra.Web
                 BindNews(4, this.xxt1, this.xxt2, 8, 4);
                 BindNews(6, this.zgt1, this.zgt2, 8, 4);
                 BindNews(5, this.bdcxt1, this.bdcxt2, 8, 4);
-                BindNews(8, this.dtsx1, this.dtxs2, 8, 4);
+                BindNews(8, this.dtsx1, this.dtsx2, 8, 4);
                 BindNews(9, this.tbzhsx1, this.tbzhsx2, 7, 4);
                 BindNews(10, this.tbxf1, this.tbxf2, 7, 4);
 

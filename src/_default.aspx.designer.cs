@@ -32,7 +32,7 @@ namespace PrileTra.Web
 
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl dtsx1;
 
-        protected global::System.Web.UI.HtmlControls.HtmlGenericControl dtxs2;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl dtsx2;
 
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl tbzhsx1;
 

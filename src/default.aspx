@@ -4,7 +4,7 @@
 <head>
     <meta charset="utf-8" />
     <title><%= title %></title>
-    <meta name="keywords" content="<%= keyWrods %>" />
+    <meta name="keywords" content="<%= keyWords %>" />
     <meta name="description" content="<%= description %>" />
     <link rel="stylesheet" href="/css/style.css" />
 </head>
@@ -29,7 +29,7 @@
         <div class="block"><h3><a href="<%= WebLinks.GetCatLinks(5) %>">不对称型腿</a></h3><ul id="bdcxt1" runat="server"></ul><ul id="bdcxt2" runat="server"></ul></div>
         <div class="block"><h3><a href="<%= WebLinks.GetCatLinks(6) %>">增高</a></h3><ul id="zgt1" runat="server"></ul><ul id="zgt2" runat="server"></ul></div>
         <div class="block"><h3><a href="<%= WebLinks.GetCatLinks(7) %>">瘦小腿</a></h3><ul id="sxt1" runat="server"></ul><ul id="sxt2" runat="server"></ul></div>
-        <div class="block"><h3><a href="<%= WebLinks.GetCatLinks(8) %>">大腿塑形</a></h3><ul id="dtsx1" runat="server"></ul><ul id="dtxs2" runat="server"></ul></div>
+        <div class="block"><h3><a href="<%= WebLinks.GetCatLinks(8) %>">大腿塑形</a></h3><ul id="dtsx1" runat="server"></ul><ul id="dtsx2" runat="server"></ul></div>
         <div class="block"><h3><a href="<%= WebLinks.GetCatLinks(9) %>">腿部综合塑形</a></h3><ul id="tbzhsx1" runat="server"></ul><ul id="tbzhsx2" runat="server"></ul></div>
         <div class="block"><h3><a href="<%= WebLinks.GetCatLinks(10) %>">腿部修复</a></h3><ul id="tbxf1" runat="server"></ul><ul id="tbxf2" runat="server"></ul></div>
         <div class="block"><h3><a href="<%= WebLinks.GetCaseCatLinks(48) %>">案例故事</a></h3>

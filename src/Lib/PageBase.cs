@@ -47,7 +47,7 @@ namespace PrileTra.Web.Lib
             { 
                 string cookieVal = Request.Cookies["Login"].Value;
                 Manager cookie = new Manager();
-                cookie = SerializeHelpercs.Desrialize<Manager>(cookie, cookieVal);
+                cookie = SerializeHelpercs.Deserialize<Manager>(cookie, cookieVal);
                 return cookie;
             }
         }

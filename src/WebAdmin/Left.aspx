@@ -7,7 +7,7 @@
         <asp:Repeater ID="rptNews" runat="server" OnItemDataBound="rptNews_ItemDataBound">
             <ItemTemplate>
                 <h4><%# Eval("Text") %><asp:Literal ID="litId" runat="server" Text='<%# Eval("Value") %>' Visible="false" /></h4>
-                <ul><asp:Repeater ID="prtChild" runat="server"><ItemTemplate>
+                <ul><asp:Repeater ID="rptChild" runat="server"><ItemTemplate>
                     <li><a href='<%# GetNewsLink((int)Eval("PageType")) %>?id=<%# Eval("Id") %>&name=<%# HttpUtility.UrlEncode((string)Eval("CatName")) %>' target="main"><%# Eval("CatName") %></a></li>
                 </ItemTemplate></asp:Repeater></ul>
             </ItemTemplate>

@@ -52,9 +52,9 @@ namespace PrileTra.Web.WebAdmin
         protected void rptNews_ItemDataBound(object sender, RepeaterItemEventArgs e)
         {
             int nCatId = (e.Item.FindControl("litId") as Literal).Text.ToInt32();
-            Repeater rptNews = e.Item.FindControl("prtChild") as Repeater;
-            rptNews.DataSource = PrileTra.Cache.Category.Instance.GetChildLevelList(nCatId);
-            rptNews.DataBind();
+            Repeater rptChild = e.Item.FindControl("rptChild") as Repeater;
+            rptChild.DataSource = PrileTra.Cache.Category.Instance.GetChildLevelList(nCatId);
+            rptChild.DataBind();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace PrileTra.Web.category
     {
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
         protected int catid;
@@ -30,7 +30,7 @@ namespace PrileTra.Web.category
             catid = Utils.Extention.ObjectExtension.ToInt32(5);
             if (!IsPostBack)
             {
-                Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
                 Top1.CatId = catid;
                 Top1.BgImage = bgImage;
 

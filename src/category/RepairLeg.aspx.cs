@@ -16,7 +16,7 @@ namespace PrileTra.Web.category
     {
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
         protected int catid;
@@ -28,7 +28,7 @@ namespace PrileTra.Web.category
             catid = 10;
             if (!IsPostBack)
             {
-                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
 
                 this.Top1.CatId = catid;
                 this.Top1.BgImage = bgImage;

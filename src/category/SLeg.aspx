@@ -4,7 +4,7 @@
 <head>
     <meta charset="utf-8" />
     <title><%= title %></title>
-    <meta name="keywords" content="<%= keyWrods %>" />
+    <meta name="keywords" content="<%= keyWords %>" />
     <meta name="description" content="<%= description %>" />
     <link rel="stylesheet" href="/css/style.css" />
 </head>

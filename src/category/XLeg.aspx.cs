@@ -26,7 +26,7 @@ namespace PrileTra.Web.category
         protected PrileTra.Web.UserControls.Footer Footer1;
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
         protected int catid;
@@ -38,7 +38,7 @@ namespace PrileTra.Web.category
             catid = 4;
             if (!IsPostBack)
             {
-                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                PrileTra.Cache.Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
                 Top1.CatId = catid;
                 Top1.BgImage = bgImage;
                 adScroll = PrileTra.Cache.ScrollFocusPicture.Instance.GetList(catid);

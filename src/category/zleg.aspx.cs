@@ -24,7 +24,7 @@ namespace PrileTra.Web.category
     {
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
         protected int catid;
@@ -44,7 +44,7 @@ namespace PrileTra.Web.category
             if (!IsPostBack)
             {
                 //标题,Meta描述,Meta关键字,背景图片
-                Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
                 //顶部设置
                 Top1.CatId = catid;
                 Top1.BgImage = bgImage;

@@ -22,7 +22,7 @@ namespace PrileTra.Web.list
     {
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
         protected int catid;
@@ -44,7 +44,7 @@ namespace PrileTra.Web.list
                 if (!IsPostBack)
                 {
                     //标题,Meta描述,Meta关键字,背景图片
-                    Category.Instance.GetModel(catid, ref title, ref keyWrods, ref description, ref bgImage);
+                    Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
                     Top1.BgImage = bgImage;
                     int catpid = Category.Instance.GetParentId(catid);
                     // The top bar highlights the parent category; meta data and background come

@@ -24,7 +24,7 @@ namespace PrileTra.Web.News
 
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
 
@@ -78,12 +78,12 @@ namespace PrileTra.Web.News
                             hlPrevNews.Text = "上一篇:没有了";
                         }
 
-                        PrileTra.Cache.Category.Instance.GetModel(pid, ref title, ref keyWrods,ref description, ref bgImage);
+                        PrileTra.Cache.Category.Instance.GetModel(pid, ref title, ref keyWords,ref description, ref bgImage);
                         Top1.CatId = pid;
                         Top1.BgImage = bgImage;
 
                         title = model.Name;
-                        keyWrods = model.KeyWords;
+                        keyWords = model.KeyWords;
                         description = model.Description;
                         rptRelation.DataSource =BLL.News.Instance.GetList(" and IndexCommend=1 ", 15, "MidifyTime", 1);
                         rptRelation.DataBind();

@@ -14,7 +14,7 @@ namespace PrileTra.Web.News
 {
     public partial class News : System.Web.UI.Page
     {
-        protected string title, description, keyWrods, bgImage, adScroll;
+        protected string title, description, keyWords, bgImage, adScroll;
         protected int catid;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -70,12 +70,12 @@ namespace PrileTra.Web.News
                         rptPrev.DataSource = PrileTra.BLL.News.Instance.GetList(id);
                         rptPrev.DataBind();
 
-                        PrileTra.Cache.Category.Instance.GetModel(parentId,ref title,ref keyWrods,ref description,ref bgImage);
+                        PrileTra.Cache.Category.Instance.GetModel(parentId,ref title,ref keyWords,ref description,ref bgImage);
                         Top1.CatId = parentId;
                         Top1.BgImage = bgImage;
 
                         title = model.Title;
-                        keyWrods = model.KeyWords;
+                        keyWords = model.KeyWords;
                         description = model.Description;
 
   

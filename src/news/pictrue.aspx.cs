@@ -21,7 +21,7 @@ namespace PrileTra.Web.news
     {
         protected string title;
         protected string description;
-        protected string keyWrods;
+        protected string keyWords;
         protected string bgImage;
         protected string adScroll;
         protected int catid;
@@ -64,7 +64,7 @@ namespace PrileTra.Web.news
                     hlParent.Text = hlParent2.Text = Category.Instance.GetCatName(catpid);
                     hlParent.NavigateUrl = hlParent2.NavigateUrl = WebLinks.GetCatLinks((object)catpid);
                     //标题,Meta描述,Meta关键字,背景图片
-                    Category.Instance.GetModel(catpid, ref title, ref keyWrods, ref description, ref bgImage);
+                    Category.Instance.GetModel(catpid, ref title, ref keyWords, ref description, ref bgImage);
                     //顶部设置
                     Top1.CatId = catpid;
                     Top1.BgImage = bgImage;

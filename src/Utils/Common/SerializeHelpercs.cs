@@ -22,7 +22,7 @@ namespace Utils.Common
         /// <summary>
         /// 反序列化，str 不能还原时返回 obj
         /// </summary>
-        public static T Desrialize<T>(T obj, string str)
+        public static T Deserialize<T>(T obj, string str)
         {
             try
             {
