@@ -17,7 +17,7 @@ namespace PrileTra.Web {
         protected string adScroll;
         protected int catid;
         protected void Page_Load(object sender, EventArgs e) {
-            catid = Utils.Extention.ObjectExtension.ToInt32(14);
+            catid = 14;
             if (!IsPostBack) {
                 Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);
                 Top1.CatId = catid;

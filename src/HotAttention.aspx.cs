@@ -27,7 +27,7 @@ namespace PrileTra.Web
         protected string href16, desc16, href17, desc17, href15, desc15;
         protected void Page_Load(object sender, EventArgs e)
         {
-            catid = Utils.Extention.ObjectExtension.ToInt32(2);
+            catid = 2;
             if (!IsPostBack)
             {
                 Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);

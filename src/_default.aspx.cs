@@ -84,8 +84,7 @@ namespace PrileTra.Web
             List<Model.News> newsList17 = BLL.News.Instance.GetList(" and catid=17", 8, "Id", 1);
             foreach (Model.News item in newsList17)
             {
-                Model.News model = item;
-                headlineList17.Add(model);
+                headlineList17.Add(item);
             }
             rpt17.DataSource = headlineList17;
             rpt17.DataBind();
@@ -95,8 +94,7 @@ namespace PrileTra.Web
             List<Model.News> newsList16 = BLL.News.Instance.GetList(" and catid=16", 4, "Id", 1);
             foreach (Model.News item in newsList16)
             {
-                Model.News model = item;
-                headlineList16.Add(model);
+                headlineList16.Add(item);
             }
             rpt16.DataSource = headlineList16;
             rpt16.DataBind();
@@ -106,8 +104,7 @@ namespace PrileTra.Web
             List<Model.News> newsList15 = BLL.News.Instance.GetList(" and catid=15", 4, "Id", 1);
             foreach (Model.News item in newsList15)
             {
-                Model.News model = item;
-                headlineList15.Add(model);
+                headlineList15.Add(item);
             }
             rpt15.DataSource = headlineList15;
             rpt15.DataBind();
@@ -121,8 +118,7 @@ namespace PrileTra.Web
             List<Model.News> newsList = BLL.News.Instance.GetList(" and catid in (" + PrileTra.Cache.Category.Instance.GetChildLevelIds(catid) + ") ", top - 2 + 1, "Id", 1);
             foreach (Model.News item in newsList)
             {
-                Model.News model = item;
-                headlineList17.Add(model);
+                headlineList17.Add(item);
             }
 
 

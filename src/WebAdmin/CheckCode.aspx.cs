@@ -46,9 +46,9 @@ namespace PrileTra.Web.WebAdmin
 
                     // The parity of the number chooses between a digit and an upper-case letter.
                     if (number % 2 == 0)
-                        code = (char)('0' + (char)(number % 10));
+                        code = (char)('0' + number % 10);
                     else
-                        code = (char)('A' + (char)(number % 26));
+                        code = (char)('A' + number % 26);
 
                     checkCode += code.ToString();
                 }

@@ -27,7 +27,7 @@ namespace PrileTra.Web.category
         protected UserControls.Footer Footer1;
         protected void Page_Load(object sender, EventArgs e)
         {
-            catid = Utils.Extention.ObjectExtension.ToInt32(5);
+            catid = 5;
             if (!IsPostBack)
             {
                 Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);

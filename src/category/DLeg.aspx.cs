@@ -28,7 +28,7 @@ namespace PrileTra.Web.category
         protected string href, desc;
         protected void Page_Load(object sender, EventArgs e)
         {
-            catid = Utils.Extention.ObjectExtension.ToInt32(8);
+            catid = 8;
             if (!IsPostBack)
             {
                 Category.Instance.GetModel(catid, ref title, ref keyWords, ref description, ref bgImage);

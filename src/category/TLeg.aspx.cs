@@ -59,7 +59,7 @@ namespace PrileTra.Web.category
         }
         private void BindNews(Repeater rpt, int catid)
         {
-            rpt.DataSource = PrileTra.BLL.News.Instance.GetList(" and ListCommend=1 and catid=" + catid + "", 10, "ShowOrder", 0);
+            rpt.DataSource = PrileTra.BLL.News.Instance.GetList(" and ListCommend=1 and catid=" + catid, 10, "ShowOrder", 0);
             rpt.DataBind();
         }
     }

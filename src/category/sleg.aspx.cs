@@ -58,7 +58,7 @@ namespace PrileTra.Web.category
                 // When the list is empty, href and desc stay null.
                 if (list.Count > 0)
                 {
-                    href = WebLinks.GetNewsLinks((object)list[0].Id);
+                    href = WebLinks.GetNewsLinks(list[0].Id);
                     // The featured summary is cut to at most 150 bytes.
                     desc = list[0].Description.SubStringByBytes(150, false);
                 }

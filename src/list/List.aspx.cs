@@ -54,10 +54,10 @@ namespace PrileTra.Web.list
                     int catpid = Category.Instance.GetParentId(catid);
                     Top1.CatId = catpid;
                     //其他设置
-                    hlCatParent.Text = hlCatParent1.Text = Category.Instance.GetCatName((int)catpid);
-                    hlCatParent.NavigateUrl = hlCatParent1.NavigateUrl = WebLinks.GetCatLinks((object)catpid);
-                    hlCat.Text = hlCat1.Text = Category.Instance.GetCatName((int)catid);
-                    hlCat.NavigateUrl = hlCat1.NavigateUrl= WebLinks.GetListLinks((object)catid);
+                    hlCatParent.Text = hlCatParent1.Text = Category.Instance.GetCatName(catpid);
+                    hlCatParent.NavigateUrl = hlCatParent1.NavigateUrl = WebLinks.GetCatLinks(catpid);
+                    hlCat.Text = hlCat1.Text = Category.Instance.GetCatName(catid);
+                    hlCat.NavigateUrl = hlCat1.NavigateUrl= WebLinks.GetListLinks(catid);
                     //数据绑定
                     int pageSize = 10;
                     int pageIndex = 1;

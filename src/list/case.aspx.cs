@@ -51,12 +51,12 @@ namespace PrileTra.Web.list
                     // from this category.
                     Top1.CatId = catpid;
                     //其他设置
-                    hlCatParent.Text = hlCatParent1.Text = Category.Instance.GetCatName((int)catpid);
+                    hlCatParent.Text = hlCatParent1.Text = Category.Instance.GetCatName(catpid);
                     // The parent breadcrumb always points to the fixed case landing page instead
                     // of a link built from the category id.
                     hlCatParent.NavigateUrl = hlCatParent1.NavigateUrl = "/Case.html";
-                    hlCat.Text = hlCat1.Text = Category.Instance.GetCatName((int)catid);
-                    hlCat.NavigateUrl = hlCat1.NavigateUrl = WebLinks.GetCaseCatLinks((object)catid);
+                    hlCat.Text = hlCat1.Text = Category.Instance.GetCatName(catid);
+                    hlCat.NavigateUrl = hlCat1.NavigateUrl = WebLinks.GetCaseCatLinks(catid);
                     //数据绑定
                     int pageSize = 10;
                     // The page index is 1-based and defaults to 1 when "page" is absent or blank.

@@ -62,7 +62,7 @@ namespace PrileTra.Web.news
                     //一级案例
                     int catpid = Category.Instance.GetParentId(catid);
                     hlParent.Text = hlParent2.Text = Category.Instance.GetCatName(catpid);
-                    hlParent.NavigateUrl = hlParent2.NavigateUrl = WebLinks.GetCatLinks((object)catpid);
+                    hlParent.NavigateUrl = hlParent2.NavigateUrl = WebLinks.GetCatLinks(catpid);
                     //标题,Meta描述,Meta关键字,背景图片
                     Category.Instance.GetModel(catpid, ref title, ref keyWords, ref description, ref bgImage);
                     //顶部设置

@@ -87,7 +87,7 @@ namespace PrileTra.Web.WebAdmin.AdBar
         {
 
             string commondname = e.CommandName.ToLower();
-            int id = e.CommandArgument.ToInt32(); ;
+            int id = e.CommandArgument.ToInt32();
             switch (commondname)
             {
                 case "del":

@@ -34,7 +34,7 @@ namespace PrileTra.Web.WebAdmin.CaseShow
         /// </summary>
         public void BindList()
         {
-            string strWhere = " and catid = " + CatId + "";
+            string strWhere = " and catid = " + CatId;
             int intTotalCount;
             gvData.DataSource = PrileTra.BLL.CaseShow.Instance.GetList(strWhere, aspNetPager.PageSize, aspNetPager.CurrentPageIndex, out intTotalCount);
             gvData.DataBind();

@@ -62,7 +62,7 @@ namespace PrileTra.Web.WebAdmin.Manager
         {
 
             string commondname = e.CommandName.ToLower();
-            int id = e.CommandArgument.ToInt32(); ;
+            int id = e.CommandArgument.ToInt32();
             switch (commondname)
             {
                 case "del":
