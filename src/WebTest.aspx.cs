@@ -15,8 +15,8 @@ namespace PrileTra.Web
         {
             string content = "<p><embed height=\"500\" menu=\"true\" loop=\"true\" play=\"true\" type=\"application/x-shockwave-flash\" src=\"http://player.youku.com/player.php/sid/XNDUxOTE5NDY4/v.swf\" width=\"600\"></embed></p>";
 
-            System.Text.RegularExpressions.Regex ex = new System.Text.RegularExpressions.Regex(@".+src=""([^""]+)"".+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            string iframe = ex.Match(content).Groups[1].Value;
+            System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@".+src=""([^""]+)"".+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            string iframe = reg.Match(content).Groups[1].Value;
             Response.Write(iframe);
         }
     }

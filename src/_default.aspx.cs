@@ -114,23 +114,23 @@ namespace PrileTra.Web
 
         private void BindNews(int catid, HtmlContainerControl ul1, HtmlContainerControl ul2, int allSize, int top)
         {
-            List<Model.News> headlineList17 = BLL.News.Instance.GetList(" and IndexCommend=1 and catid in (" + PrileTra.Cache.Category.Instance.GetChildLevelIds(catid) + ") ", 2, "ShowOrder", 0);
+            List<Model.News> headlineList = BLL.News.Instance.GetList(" and IndexCommend=1 and catid in (" + PrileTra.Cache.Category.Instance.GetChildLevelIds(catid) + ") ", 2, "ShowOrder", 0);
             List<Model.News> newsList = BLL.News.Instance.GetList(" and catid in (" + PrileTra.Cache.Category.Instance.GetChildLevelIds(catid) + ") ", top - 2 + 1, "Id", 1);
             foreach (Model.News item in newsList)
             {
-                headlineList17.Add(item);
+                headlineList.Add(item);
             }
 
 
 
             string ulStr = "";
 
-            foreach (Model.News model in headlineList17.Take(top))
+            foreach (Model.News model in headlineList.Take(top))
             {
                 ulStr += string.Format("<li><a target=\"_blank\" href='{0}' title='{1}'>{1}</a></li>", WebLinks.GetNewsLinks(model.Id), model.Title);
             }
 
-            foreach (Model.News model in headlineList17.Skip(top).Take(1))
+            foreach (Model.News model in headlineList.Skip(top).Take(1))
             {
                 ulStr += string.Format("<li><a target=\"_blank\" href='{0}' title='{1}'>{1}</a><a target='_blank' href='{2}'>......|详细|</a></li>", WebLinks.GetNewsLinks(model.Id), model.Title.SubStringByBytes(18), WebLinks.GetCatLinks(catid));
             }

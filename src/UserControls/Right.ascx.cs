@@ -22,19 +22,19 @@ namespace PrileTra.Web.UserControls
                 // The key includes size, so controls with different Size values cache separate
                 // lists. Size must be set before Page_Load to take effect.
                 string key = string.Format("RightPic_{0}", size);
-                List<CaseShow> model = null;
+                List<CaseShow> list = null;
                 if (this.Cache[key] == null)
                 {
-                    model = BLL.CaseShow.Instance.GetList(" and catid=49 ", size, "ShowOrder", 0);
+                    list = BLL.CaseShow.Instance.GetList(" and catid=49 ", size, "ShowOrder", 0);
                     // The entry expires one hour after insert; TimeSpan.Zero means visits never
                     // extend it.
-                    this.Cache.Insert(key, model, null, DateTime.Now.AddHours(1), System.TimeSpan.Zero);
+                    this.Cache.Insert(key, list, null, DateTime.Now.AddHours(1), System.TimeSpan.Zero);
                 }
                 else
                 {
-                    model = this.Cache[key] as List<CaseShow>;
+                    list = this.Cache[key] as List<CaseShow>;
                 }
-                rpt.DataSource = model;
+                rpt.DataSource = list;
                 rpt.DataBind();
             }
  

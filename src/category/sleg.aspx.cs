@@ -66,9 +66,9 @@ namespace PrileTra.Web.category
                 BindNews(rpt24, 24,12);
                 BindNews(rpt25, 25, 10);
                 BindNews(rpt26, 26, 10);
-                int pageCount;
-                // First page of five case pictures from category 27. The page count is not used.
-                rptCase27.DataSource = PrileTra.BLL.CasePictrue.Instance.GetList(" and catid=27", 5, 1, out pageCount);
+                int recordCount;
+                // First page of five case pictures from category 27. The record count is not used.
+                rptCase27.DataSource = PrileTra.BLL.CasePictrue.Instance.GetList(" and catid=27", 5, 1, out recordCount);
                 rptCase27.DataBind();
             }
         }

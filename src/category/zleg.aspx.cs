@@ -64,10 +64,10 @@ namespace PrileTra.Web.category
                 }
                 BindNews(rpt36, 36);
                 BindNews(rpt37, 37);
-                int pageCount;
-                // First page of five case pictures from category 38. The page count is required by
+                int recordCount;
+                // First page of five case pictures from category 38. The record count is required by
                 // the call but not used.
-                rptCase38.DataSource = PrileTra.BLL.CasePictrue.Instance.GetList(" and catid=38", 5, 1, out pageCount);
+                rptCase38.DataSource = PrileTra.BLL.CasePictrue.Instance.GetList(" and catid=38", 5, 1, out recordCount);
                 rptCase38.DataBind();
             }
         }

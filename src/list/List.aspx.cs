@@ -66,14 +66,14 @@ namespace PrileTra.Web.list
                     {
                         pageIndex = Request.QueryString["page"].ToInt32();
                     }
-                    int pageCount;
-                    // pageCount receives the paging total from the business layer and is passed on
+                    int recordCount;
+                    // recordCount receives the total row count from the business layer and is passed on
                     // to the pager.
-                    rptList.DataSource = PrileTra.BLL.News.Instance.GetList(" and catid=" + catid, pageSize, pageIndex, out pageCount);
+                    rptList.DataSource = PrileTra.BLL.News.Instance.GetList(" and catid=" + catid, pageSize, pageIndex, out recordCount);
                     rptList.DataBind();
                     // Pager links are built on the "list{id}.html?" pattern, so category 5 gives
                     // "list5.html?" followed by the page parameter.
-                    divPager.InnerHtml = Pager.GetPager(pageCount, pageSize, pageIndex, string.Format("list{0}.html?",catid));
+                    divPager.InnerHtml = Pager.GetPager(recordCount, pageSize, pageIndex, string.Format("list{0}.html?",catid));
                 }
             }
         }

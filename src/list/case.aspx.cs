@@ -65,12 +65,12 @@ namespace PrileTra.Web.list
                     {
                         pageIndex = Request.QueryString["page"].ToInt32();
                     }
-                    int pageCount;
-                    rptList.DataSource = PrileTra.BLL.CaseShow.Instance.GetList(" and catid=" + catid, pageSize, pageIndex, out pageCount);
+                    int recordCount;
+                    rptList.DataSource = PrileTra.BLL.CaseShow.Instance.GetList(" and catid=" + catid, pageSize, pageIndex, out recordCount);
                     rptList.DataBind();
                     // Pager links use the "case{id}.html?" pattern, so category 60 gives
                     // "case60.html?".
-                    divPager.InnerHtml = Pager.GetPager(pageCount, pageSize, pageIndex, string.Format("case{0}.html?", catid));
+                    divPager.InnerHtml = Pager.GetPager(recordCount, pageSize, pageIndex, string.Format("case{0}.html?", catid));
                 }
             }
         }

@@ -58,11 +58,11 @@ namespace PrileTra.Web.WebAdmin.CaseShow
         protected void gvData_RowCommand(object sender, GridViewCommandEventArgs e)
         {
             string commname = e.CommandName.ToLower();
-            int intindex = e.CommandArgument.ToInt32();
+            int id = e.CommandArgument.ToInt32();
             switch (commname)
             {
                 case "del":
-                    PrileTra.BLL.CaseShow.Instance.Delete(intindex);
+                    PrileTra.BLL.CaseShow.Instance.Delete(id);
                     break;
                 default:
                     break;

@@ -104,10 +104,10 @@ namespace PrileTra.Web.WebAdmin.CaseShow
 
         protected void btnUp_Click(object sender, EventArgs e)
         {
-            var str = Lib.Upload.getPicPath(File_Upload, Lib.ConfigSingleton.Instance.UploadFileRoot);
-            if (str !="")
+            var picPath = Lib.Upload.getPicPath(File_Upload, Lib.ConfigSingleton.Instance.UploadFileRoot);
+            if (picPath !="")
             {
-                txtSrc.Text = str;
+                txtSrc.Text = picPath;
                 "上传成功！".Alert();
             }
         }

@@ -62,15 +62,15 @@ namespace PrileTra.Web.WebAdmin.CategoryPage
         protected void gvData_RowCommand(object sender, GridViewCommandEventArgs e)
         {
             string commname = e.CommandName.ToLower();
-            int intindex = e.CommandArgument.ToInt32();
+            int id = e.CommandArgument.ToInt32();
             switch (commname)
             {
                 case "del":
-                    PrileTra.BLL.CategoryPage.Instance.Delete(intindex);
+                    PrileTra.BLL.CategoryPage.Instance.Delete(id);
                     break;
                 case "modify":
                     trAddContent.Visible = true;
-                    PrileTra.Model.CategoryPage mo = PrileTra.BLL.CategoryPage.Instance.GetModel(intindex);
+                    PrileTra.Model.CategoryPage mo = PrileTra.BLL.CategoryPage.Instance.GetModel(id);
                     if (mo != null)
                     {
                         txtId.Text = mo.Id.ToTrim();

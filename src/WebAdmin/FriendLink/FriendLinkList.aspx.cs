@@ -47,13 +47,13 @@ namespace PrileTra.Web.WebAdmin.FriendLink
         {                    
             // An empty filter means every link is listed.
             string wherestr = "";
-            int pageCount;
+            int recordCount;
             gvData.DataSource = PrileTra.BLL.FriendLink.Instance.GetList(wherestr, aspNetPager.PageSize,
-                aspNetPager.CurrentPageIndex, out pageCount);
+                aspNetPager.CurrentPageIndex, out recordCount);
             gvData.DataBind();
             // The count returned by the query becomes the pager's RecordCount, so page navigation
             // follows the stored data.
-            aspNetPager.RecordCount = pageCount;
+            aspNetPager.RecordCount = recordCount;
         }
 
         /// <summary>

@@ -61,14 +61,14 @@ namespace PrileTra.Web.WebAdmin.PowerGroup
         protected void gvData_RowCommand(object sender, GridViewCommandEventArgs e)
         {
             string commname = e.CommandName.ToLower();
-            int intindex = e.CommandArgument.ToInt32();
+            int id = e.CommandArgument.ToInt32();
             switch (commname)
             {
                 case "del":
                     break;
                 case "modify":
                     trAddContent.Visible = true;
-                    PrileTra.Model.PowerGroup mo = PrileTra.BLL.PowerGroup.Instance.GetModel(intindex);
+                    PrileTra.Model.PowerGroup mo = PrileTra.BLL.PowerGroup.Instance.GetModel(id);
                     if (mo != null)
                     {
                         txtId.Text = mo.Id.ToTrim();

@@ -176,10 +176,10 @@ namespace PrileTra.Web.WebAdmin.ScrollFocusPicture
         }
         protected void btnUp_Click(object sender, EventArgs e)
         {
-            string s = PrileTra.Web.Lib.Upload.getPicPath(this.File_Upload, ConfigSingleton.Instance.UploadFileRoot);
-            if (s != "")
+            string picPath = PrileTra.Web.Lib.Upload.getPicPath(this.File_Upload, ConfigSingleton.Instance.UploadFileRoot);
+            if (picPath != "")
             {
-                this.txtSFSrc.Text = s;
+                this.txtSFSrc.Text = picPath;
                 StringExtention.Alert("上传成功！");
             }
         }
